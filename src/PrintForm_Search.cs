@@ -1,0 +1,478 @@
+using System;
+using System.Globalization;
+namespace ElnoZo
+{
+	public partial class PrintForm : System.Windows.Forms.Form
+	{
+		/// <summary>
+		/// Entry rows per page for A4 and for B5.
+		/// </summary>
+		private const int LINE_NUM_SEARCH_A4 = 21;
+		private const int LINE_NUM_SEARCH_B5 = 17;
+		private ElnoZoDatasetMgr dataset;
+		private string searchStr;
+		private System.ComponentModel.IContainer components;
+		private System.Windows.Forms.RadioButton radioBtn_PageEven;
+		private System.Windows.Forms.RadioButton radioBtn_PageOdd;
+		private System.Windows.Forms.CheckBox chkBox_PrintPageNumber;
+		private System.Drawing.Printing.PrintDocument printDocument;
+		private System.Windows.Forms.ComboBox cmBox_FontSize;
+		private System.Windows.Forms.Label label_AdjustY;
+		private System.Windows.Forms.Label label_AdjustX;
+		/// <summary>
+		/// Draws one page of search results and returns true while more pages remain.
+		/// PrintData.printPos must point at the first entry of a page when this is called.
+		/// paperKind 0 selects A4 and any other value selects B5. All coordinates are in
+		/// millimetres from the paper edge.
+		/// </summary>
+		private bool printSearch_A4_B5(System.Drawing.Printing.PrintPageEventArgs e, int paperKind)
+		{
+			int num = (paperKind == 0) ? 21 : 17;
+			float num2 = (float)((paperKind == 0) ? 210 : 182);
+			float num3 = 10.0f;
+			// num4 is the bottom edge of the title line, num5 the table top and num6 the table
+			// left.
+			float num4 = 23.0f;
+			float num5 = 44.0f;
+			float num6 = 18.0f;
+			// Table height is the 10 mm header, a 6 mm carry row, the rows and a 6 mm total strip.
+			// On A4 that is 10 + 6 + 21 × 10 + 6 = 232; on B5 it is 10 + 6 + 170 + 6 = 192.
+			float num7 = (float)((paperKind == 0) ? 232 : 192);
+			float num8 = (float)((paperKind == 0) ? 179 : 151);
+			float num9 = 10.0f;
+			float num10 = 6.0f;
+			float num11 = num5 + num9;
+			float y = num11 + num10;
+			float num12 = 10.0f;
+			float num13 = 25.0f;
+			float num14 = 25.0f;
+			// Only the memo column changes with paper size. The columns always add up to the table
+			// width: 10 + 25 + 25 + 79 + 20 + 20 = 179 on A4, and 51 instead of 79 gives 151 on
+			// B5.
+			float num15 = (float)((paperKind == 0) ? 79 : 51);
+			float num16 = 20.0f;
+			float num17 = 20.0f;
+			float num18 = num6 + num12;
+			float num19 = num18 + num13;
+			float num20 = num19 + num14;
+			float num21 = num20 + num15;
+			float num22 = num21 + num16;
+			float num23 = 0.7f;
+			System.Drawing.Pen pen = new System.Drawing.Pen(System.Drawing.Color.Black, 0.15f);
+			string s;
+			PrintForm.PrintFontSet printFontSet = new PrintForm.PrintFontSet(this.cmBox_FontSize.SelectedIndex);
+			System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black);
+			System.Drawing.RectangleF layoutRectangle;
+			System.Drawing.StringFormat stringFormat = new System.Drawing.StringFormat(System.Drawing.StringFormatFlags.NoWrap);
+			e.Graphics.PageUnit = System.Drawing.GraphicsUnit.Millimeter;
+			// PrintableArea is in hundredths of an inch. Shifting back by its top-left offset,
+			// converted to mm, makes (0,0) the paper corner rather than the printable-area corner.
+			e.Graphics.TranslateTransform((float)(System.Drawing.Printing.PrinterUnitConvert.Convert((double)this.printDocument.DefaultPageSettings.PrintableArea.Left, System.Drawing.Printing.PrinterUnit.Display, System.Drawing.Printing.PrinterUnit.TenthsOfAMillimeter) / -10.0), (float)(System.Drawing.Printing.PrinterUnitConvert.Convert((double)this.printDocument.DefaultPageSettings.PrintableArea.Top, System.Drawing.Printing.PrinterUnit.Display, System.Drawing.Printing.PrinterUnit.TenthsOfAMillimeter) / -10.0));
+			// The user's offsets are in whole millimetres. int.Parse throws if either label does
+			// not hold an integer.
+			e.Graphics.TranslateTransform((float)int.Parse(this.label_AdjustX.Text), (float)int.Parse(this.label_AdjustY.Text));
+			CompanyData companyData;
+			this.dataset.companyData.get(out s, out s, out companyData);
+			// This gives the page count by rounding up; 45 entries at 21 per page make 2 + 1 = 3
+			// pages.
+			int num24 = PrintForm.PrintData.data.Count / num;
+			int num25;
+			if (PrintForm.PrintData.data.Count % num == 0)
+			{
+				num25 = 0;
+			}
+			else
+			{
+				num25 = 1;
+			}
+			int i = num24 + num25;
+			// The current page number is 1-based and depends on printPos being on a page boundary.
+			int num26 = PrintForm.PrintData.printPos / num + 1;
+			this.drawRoundRect(e, pen, num6, num5, num8, num7, 2f);
+			e.Graphics.DrawLine(pen, num18, num5, num18, num5 + num7);
+			e.Graphics.DrawLine(pen, num19, num5, num19, num5 + num7);
+			e.Graphics.DrawLine(pen, num20, num5, num20, num5 + num7);
+			e.Graphics.DrawLine(pen, num21, num5, num21, num5 + num7);
+			e.Graphics.DrawLine(pen, num22, num5, num22, num5 + num7);
+			e.Graphics.DrawLine(pen, num6, num11, num6 + num8, num11);
+			e.Graphics.DrawLine(pen, num6, y, num6 + num8, y);
+			for (int j = 1; j <= num; j++)
+			{
+				e.Graphics.DrawLine(pen, num6, y + num3 * (float)j, num6 + num8, y + num3 * (float)j);
+			}
+			// The year heading comes from the first entry only, with dates held as yyyyMMdd
+			// integers. This requires at least one entry. The era year is taken at 1 January, so a
+			// year in which the era changes shows the era in force on that day.
+			int num27 = PrintForm.PrintData.data[0].date;
+			string s2 = num27.ToString().Substring(0, 4);
+			DateTime w = new DateTime(int.Parse(s2), 1, 1);
+			JapaneseCalendar japaneseCalendar = new JapaneseCalendar();
+			int num28 = japaneseCalendar.GetYear(w);
+			s = num28.ToString() + "年";
+			float height = printFontSet.col.GetHeight(e.Graphics);
+			layoutRectangle = new System.Drawing.RectangleF(num6, num5 + num23, num12, height);
+			stringFormat.Alignment = System.Drawing.StringAlignment.Center;
+			e.Graphics.DrawString(s, printFontSet.col, brush, layoutRectangle, stringFormat);
+			s = "月日";
+			height = printFontSet.col.GetHeight(e.Graphics);
+			layoutRectangle = new System.Drawing.RectangleF(num6, num11 - height - num23, num12, height);
+			stringFormat.Alignment = System.Drawing.StringAlignment.Center;
+			e.Graphics.DrawString(s, printFontSet.col, brush, layoutRectangle, stringFormat);
+			s = "帳簿";
+			height = printFontSet.col.GetHeight(e.Graphics);
+			layoutRectangle = new System.Drawing.RectangleF(num18, num5 + num23, num13, height);
+			stringFormat.Alignment = System.Drawing.StringAlignment.Near;
+			e.Graphics.DrawString(s, printFontSet.col, brush, layoutRectangle, stringFormat);
+			s = "名称";
+			height = printFontSet.col.GetHeight(e.Graphics);
+			layoutRectangle = new System.Drawing.RectangleF(num18, num11 - height - num23, num13, height);
+			stringFormat.Alignment = System.Drawing.StringAlignment.Near;
+			e.Graphics.DrawString(s, printFontSet.col, brush, layoutRectangle, stringFormat);
+			s = "相 手 科 目";
+			height = printFontSet.col.GetHeight(e.Graphics);
+			layoutRectangle = new System.Drawing.RectangleF(num19, num5 + (num9 - height) / 2f, num14, height);
+			stringFormat.Alignment = System.Drawing.StringAlignment.Center;
+			e.Graphics.DrawString(s, printFontSet.col, brush, layoutRectangle, stringFormat);
+			s = "摘\u3000\u3000\u3000\u3000要";
+			height = printFontSet.col.GetHeight(e.Graphics);
+			layoutRectangle = new System.Drawing.RectangleF(num20, num5 + num23, num15, height);
+			stringFormat.Alignment = System.Drawing.StringAlignment.Center;
+			e.Graphics.DrawString(s, printFontSet.col, brush, layoutRectangle, stringFormat);
+			s = "課税区分";
+			height = printFontSet.col_Small.GetHeight(e.Graphics);
+			layoutRectangle = new System.Drawing.RectangleF(num20, num11 - height - num23, num15, height);
+			stringFormat.Alignment = System.Drawing.StringAlignment.Far;
+			e.Graphics.DrawString(s, printFontSet.col_Small, brush, layoutRectangle, stringFormat);
+			if (companyData.useFreeItem)
+			{
+				s = companyData.nameFreeItem;
+				height = printFontSet.col_Small.GetHeight(e.Graphics);
+				layoutRectangle = new System.Drawing.RectangleF(num20, num11 - height - num23, num15, height);
+				stringFormat.Alignment = System.Drawing.StringAlignment.Near;
+				e.Graphics.DrawString(s, printFontSet.col_Small, brush, layoutRectangle, stringFormat);
+			}
+			s = "借方";
+			height = printFontSet.col.GetHeight(e.Graphics);
+			layoutRectangle = new System.Drawing.RectangleF(num21, num5 + (num9 - height) / 2f, num16, height);
+			stringFormat.Alignment = System.Drawing.StringAlignment.Center;
+			e.Graphics.DrawString(s, printFontSet.col, brush, layoutRectangle, stringFormat);
+			s = "貸方";
+			height = printFontSet.col.GetHeight(e.Graphics);
+			layoutRectangle = new System.Drawing.RectangleF(num22, num5 + (num9 - height) / 2f, num17, height);
+			stringFormat.Alignment = System.Drawing.StringAlignment.Center;
+			e.Graphics.DrawString(s, printFontSet.col, brush, layoutRectangle, stringFormat);
+			s = "絞込み結果";
+			height = printFontSet.title.GetHeight(e.Graphics);
+			layoutRectangle = new System.Drawing.RectangleF(0f, num4 - height, num2, height);
+			stringFormat.Alignment = System.Drawing.StringAlignment.Center;
+			e.Graphics.DrawString(s, printFontSet.title, brush, layoutRectangle, stringFormat);
+			s = this.searchStr;
+			height = printFontSet.tabName.GetHeight(e.Graphics);
+			layoutRectangle = new System.Drawing.RectangleF(num6, num4 + num23, num8, num5 - num4 - num23);
+			stringFormat.Alignment = System.Drawing.StringAlignment.Near;
+			// The search text is bottom-aligned in the band between the title and the table.
+			stringFormat.LineAlignment = System.Drawing.StringAlignment.Far;
+			e.Graphics.DrawString(s, printFontSet.tabName, brush, layoutRectangle, stringFormat);
+			// The StringFormat is shared by every later DrawString, so vertical alignment must go
+			// back to Near.
+			stringFormat.LineAlignment = System.Drawing.StringAlignment.Near;
+			if (this.chkBox_PrintPageNumber.Checked)
+			{
+				s = num26.ToString() + "/" + i.ToString() + "ﾍﾟｰｼﾞ";
+				height = printFontSet.page.GetHeight(e.Graphics);
+				layoutRectangle = new System.Drawing.RectangleF(num6, num4 - height, num8, height);
+				stringFormat.Alignment = System.Drawing.StringAlignment.Far;
+				e.Graphics.DrawString(s, printFontSet.page, brush, layoutRectangle, stringFormat);
+			}
+			s = companyData.name;
+			height = printFontSet.companyName.GetHeight(e.Graphics);
+			layoutRectangle = new System.Drawing.RectangleF(num6, num5 + num7 + num23, num8 - num23, height);
+			stringFormat.Alignment = System.Drawing.StringAlignment.Far;
+			e.Graphics.DrawString(s, printFontSet.companyName, brush, layoutRectangle, stringFormat);
+			// From the second page on, the first row shows the totals carried in. They are drawn
+			// before this page's rows are added, so they hold only earlier pages.
+			if (num26 >= 2)
+			{
+				s = CompLib.StrConv.toCommaMoney(PrintForm.PrintData.totalDebtor.ToString());
+				height = printFontSet.money.GetHeight(e.Graphics);
+				layoutRectangle = new System.Drawing.RectangleF(num21, num11 + num23, num16, height);
+				stringFormat.Alignment = System.Drawing.StringAlignment.Far;
+				e.Graphics.DrawString(s, printFontSet.money, brush, layoutRectangle, stringFormat);
+				s = CompLib.StrConv.toCommaMoney(PrintForm.PrintData.totalCreditor.ToString());
+				height = printFontSet.money.GetHeight(e.Graphics);
+				layoutRectangle = new System.Drawing.RectangleF(num22, num11 + num23, num17, height);
+				stringFormat.Alignment = System.Drawing.StringAlignment.Far;
+				e.Graphics.DrawString(s, printFontSet.money, brush, layoutRectangle, stringFormat);
+				s = "<<前ページからの繰越>>";
+				height = printFontSet.col.GetHeight(e.Graphics);
+				layoutRectangle = new System.Drawing.RectangleF(num20, num11 + num23, num15, height);
+				stringFormat.Alignment = System.Drawing.StringAlignment.Center;
+				e.Graphics.DrawString(s, printFontSet.col, brush, layoutRectangle, stringFormat);
+			}
+			int k;
+			for (k = 0; k < num; k++)
+			{
+				if (PrintForm.PrintData.printPos >= PrintForm.PrintData.data.Count)
+				{
+					break;
+				}
+				// The date is printed on a page's first row and after that only when it differs
+				// from the previous entry. The k == 0 check stops a comparison with the previous
+				// page's last entry.
+				if (k == 0 || PrintForm.PrintData.data[PrintForm.PrintData.printPos].date != PrintForm.PrintData.data[PrintForm.PrintData.printPos - 1].date)
+				{
+					int num29 = PrintForm.PrintData.data[PrintForm.PrintData.printPos].date;
+					string s3 = num29.ToString().Substring(4, 2);
+					string str = ".";
+					num29 = PrintForm.PrintData.data[PrintForm.PrintData.printPos].date;
+					s = s3 + str + num29.ToString().Substring(6, 2);
+					height = printFontSet.date.GetHeight(e.Graphics);
+					layoutRectangle = new System.Drawing.RectangleF(num6, y + num3 * (float)k + num23, num12, height);
+					stringFormat.Alignment = System.Drawing.StringAlignment.Far;
+					e.Graphics.DrawString(s, printFontSet.date, brush, layoutRectangle, stringFormat);
+				}
+				TabData tabData;
+				this.dataset.tab.getById(out s2, out s2, out tabData, PrintForm.PrintData.data[PrintForm.PrintData.printPos].idTab);
+				int kind = tabData.kind;
+				// An unknown book kind prints no kind label.
+				switch (kind)
+				{
+				case 0:
+					s = "現金出納帳";
+					break;
+				case 1:
+					s = "小口現金出納帳";
+					break;
+				case 2:
+					s = "預金出納帳";
+					break;
+				case 3:
+					s = "売掛帳";
+					break;
+				case 4:
+					s = "買掛帳";
+					break;
+				default:
+					s = "";
+					break;
+				}
+				height = printFontSet.accountTitleTabKind.GetHeight(e.Graphics);
+				layoutRectangle = new System.Drawing.RectangleF(num18, y + num3 * (float)k + num23, num13, height);
+				stringFormat.Alignment = System.Drawing.StringAlignment.Near;
+				e.Graphics.DrawString(s, printFontSet.accountTitleTabKind, brush, layoutRectangle, stringFormat);
+				s = tabData.name;
+				height = printFontSet.accountTitleTabName.GetHeight(e.Graphics);
+				layoutRectangle = new System.Drawing.RectangleF(num18, y + num3 * (float)(k + 1) - height - num23, num13, height);
+				stringFormat.Alignment = System.Drawing.StringAlignment.Near;
+				e.Graphics.DrawString(s, printFontSet.accountTitleTabName, brush, layoutRectangle, stringFormat);
+				AccountTitleData accountTitleData;
+				this.dataset.accountTitle.getById(out s2, out s2, out accountTitleData, PrintForm.PrintData.data[PrintForm.PrintData.printPos].idAccountTitle);
+				s = accountTitleData.name;
+				height = printFontSet.accountTitle.GetHeight(e.Graphics);
+				layoutRectangle = new System.Drawing.RectangleF(num19, y + num3 * (float)k + num23, num14, height);
+				stringFormat.Alignment = System.Drawing.StringAlignment.Near;
+				e.Graphics.DrawString(s, printFontSet.accountTitle, brush, layoutRectangle, stringFormat);
+				s = PrintForm.PrintData.data[PrintForm.PrintData.printPos].memo;
+				// Entries linked to another book get that book's name appended in 《》.
+				if (PrintForm.PrintData.data[PrintForm.PrintData.printPos].companionTab)
+				{
+					this.dataset.tab.getById(out s2, out s2, out tabData, PrintForm.PrintData.data[PrintForm.PrintData.printPos].idCompanionTab);
+					s = s + "《" + tabData.name + "》";
+				}
+				height = printFontSet.memo.GetHeight(e.Graphics);
+				layoutRectangle = new System.Drawing.RectangleF(num20, y + num3 * (float)k + num23, num15, height);
+				stringFormat.Alignment = System.Drawing.StringAlignment.Near;
+				e.Graphics.DrawString(s, printFontSet.memo, brush, layoutRectangle, stringFormat);
+				TaxingDistrictData taxingDistrictData;
+				this.dataset.taxingDistrict.getById(out s2, out s2, out taxingDistrictData, PrintForm.PrintData.data[PrintForm.PrintData.printPos].idTaxingDistrict);
+				s = taxingDistrictData.name;
+				// A zero rate shows the tax category name alone. Otherwise the rate and the
+				// rounding rule are appended, and a roundingOff value outside 0 to 2 adds no rule.
+				if (taxingDistrictData.rate != 0m)
+				{
+					s = s + taxingDistrictData.rate.ToString() + "%";
+					switch (taxingDistrictData.roundingOff)
+					{
+					case 0:
+						s += " 切捨て";
+						break;
+					case 1:
+						s += " 切上げ";
+						break;
+					case 2:
+						s += " 四捨五入";
+						break;
+					}
+				}
+				height = printFontSet.tax.GetHeight(e.Graphics);
+				layoutRectangle = new System.Drawing.RectangleF(num20, y + num3 * (float)(k + 1) - height - num23, num15, height);
+				stringFormat.Alignment = System.Drawing.StringAlignment.Far;
+				e.Graphics.DrawString(s, printFontSet.tax, brush, layoutRectangle, stringFormat);
+				// The free item shares the lower half of the memo cell with the tax text. It is
+				// left-aligned while the tax text is right-aligned.
+				if (companyData.useFreeItem)
+				{
+					s = PrintForm.PrintData.data[PrintForm.PrintData.printPos].freeMemo;
+					height = printFontSet.freeMemo.GetHeight(e.Graphics);
+					layoutRectangle = new System.Drawing.RectangleF(num20, y + num3 * (float)(k + 1) - height - num23, num15, height);
+					stringFormat.Alignment = System.Drawing.StringAlignment.Near;
+					e.Graphics.DrawString(s, printFontSet.freeMemo, brush, layoutRectangle, stringFormat);
+				}
+				// The book is looked up again because the companion-book lookup above overwrote
+				// tabData.
+				this.dataset.tab.getById(out s2, out s2, out tabData, PrintForm.PrintData.data[PrintForm.PrintData.printPos].idTab);
+				// For book kind 4 the debtor field goes in the 借方 column; for every other kind the
+				// creditor field does. The value shown in a column is what feeds that column's
+				// running total. A zero amount leaves the cell blank.
+				decimal num30 = (tabData.kind == 4) ? PrintForm.PrintData.data[PrintForm.PrintData.printPos].debtor : PrintForm.PrintData.data[PrintForm.PrintData.printPos].creditor;
+				if (num30 != 0m)
+				{
+					PrintForm.PrintData.totalDebtor += num30;
+					s = CompLib.StrConv.toCommaMoney(num30.ToString());
+					height = printFontSet.money.GetHeight(e.Graphics);
+					layoutRectangle = new System.Drawing.RectangleF(num21, y + num3 * (float)k + num23, num16, height);
+					stringFormat.Alignment = System.Drawing.StringAlignment.Far;
+					e.Graphics.DrawString(s, printFontSet.money, brush, layoutRectangle, stringFormat);
+				}
+				// This is the mirror of the swap above and feeds the 貸方 column and totalCreditor.
+				num30 = ((tabData.kind == 4) ? PrintForm.PrintData.data[PrintForm.PrintData.printPos].creditor : PrintForm.PrintData.data[PrintForm.PrintData.printPos].debtor);
+				if (num30 != 0m)
+				{
+					PrintForm.PrintData.totalCreditor += num30;
+					s = CompLib.StrConv.toCommaMoney(num30.ToString());
+					height = printFontSet.money.GetHeight(e.Graphics);
+					layoutRectangle = new System.Drawing.RectangleF(num22, y + num3 * (float)k + num23, num17, height);
+					stringFormat.Alignment = System.Drawing.StringAlignment.Far;
+					e.Graphics.DrawString(s, printFontSet.money, brush, layoutRectangle, stringFormat);
+				}
+				PrintForm.PrintData.printPos++;
+			}
+			// The closing row sits at row k, which is right under the last entry. On a full page
+			// it lands in the 6 mm strip below the rows. It shows totals including this page,
+			// labelled as the grand total only on the last page.
+			if (num26 == i)
+			{
+				s = "【 合\u3000計 】";
+			}
+			else
+			{
+				s = "<<次ページへ繰越>>";
+			}
+			height = printFontSet.col.GetHeight(e.Graphics);
+			layoutRectangle = new System.Drawing.RectangleF(num20, y + num3 * (float)k + num23, num15, height);
+			stringFormat.Alignment = System.Drawing.StringAlignment.Center;
+			e.Graphics.DrawString(s, printFontSet.col, brush, layoutRectangle, stringFormat);
+			s = CompLib.StrConv.toCommaMoney(PrintForm.PrintData.totalDebtor.ToString());
+			height = printFontSet.money.GetHeight(e.Graphics);
+			layoutRectangle = new System.Drawing.RectangleF(num21, y + num3 * (float)k + num23, num16, height);
+			stringFormat.Alignment = System.Drawing.StringAlignment.Far;
+			e.Graphics.DrawString(s, printFontSet.money, brush, layoutRectangle, stringFormat);
+			s = CompLib.StrConv.toCommaMoney(PrintForm.PrintData.totalCreditor.ToString());
+			height = printFontSet.money.GetHeight(e.Graphics);
+			layoutRectangle = new System.Drawing.RectangleF(num22, y + num3 * (float)k + num23, num17, height);
+			stringFormat.Alignment = System.Drawing.StringAlignment.Far;
+			e.Graphics.DrawString(s, printFontSet.money, brush, layoutRectangle, stringFormat);
+			// The watermark is drawn last so that it overlays the table. Its bottom edge sits at
+			// the table's vertical middle.
+			System.Drawing.Font font = new System.Drawing.Font("ＭＳ ゴシック", 30f, System.Drawing.GraphicsUnit.Millimeter);
+			height = font.GetHeight(e.Graphics);
+			layoutRectangle = new System.Drawing.RectangleF(num6, (num5 + num7) / 2f - height, num8, height);
+			stringFormat.Alignment = System.Drawing.StringAlignment.Center;
+			e.Graphics.DrawString("体 験 版", font, new System.Drawing.SolidBrush(System.Drawing.Color.Gray), layoutRectangle, stringFormat);
+			// Stops after the last page whatever the odd/even setting is.
+			if (num26 == i)
+			{
+				return false;
+			}
+			// When no odd/even option is chosen every page prints, so the entries just drawn
+			// decide whether there are more.
+			if (!this.radioBtn_PageEven.Checked && !this.radioBtn_PageOdd.Checked)
+			{
+				return true;
+			}
+			// When odd or even pages are chosen, the following page is skipped by consuming its
+			// entries without drawing them. Its amounts are still added to the totals so the next
+			// printed page carries the right balances. printPos stays a multiple of the row count,
+			// so its page number is still correct.
+			for (k = 0; k < num; k++)
+			{
+				if (PrintForm.PrintData.printPos >= PrintForm.PrintData.data.Count)
+				{
+					return false;
+				}
+				TabData tabData;
+				this.dataset.tab.getById(out s2, out s2, out tabData, PrintForm.PrintData.data[PrintForm.PrintData.printPos].idTab);
+				PrintForm.PrintData.totalDebtor += ((tabData.kind == 4) ? PrintForm.PrintData.data[PrintForm.PrintData.printPos].debtor : PrintForm.PrintData.data[PrintForm.PrintData.printPos].creditor);
+				PrintForm.PrintData.totalCreditor += ((tabData.kind == 4) ? PrintForm.PrintData.data[PrintForm.PrintData.printPos].creditor : PrintForm.PrintData.data[PrintForm.PrintData.printPos].debtor);
+				PrintForm.PrintData.printPos++;
+			}
+			if (PrintForm.PrintData.printPos < PrintForm.PrintData.data.Count)
+			{
+				return true;
+			}
+			return false;
+		}
+		/// <summary>
+		/// Draws only the outline: four edges shortened by the radius, joined by quarter arcs. The
+		/// arcs follow GDI+ angles, measured clockwise from the +x axis, so 180° starts the
+		/// top-left corner.
+		/// </summary>
+		private void drawRoundRect(System.Drawing.Printing.PrintPageEventArgs e, System.Drawing.Pen pen, float x, float y, float width, float height, float radius)
+		{
+			e.Graphics.DrawLine(pen, x + radius, y, x + width - radius, y);
+			e.Graphics.DrawLine(pen, x + radius, y + height, x + width - radius, y + height);
+			e.Graphics.DrawLine(pen, x, y + radius, x, y + height - radius);
+			e.Graphics.DrawLine(pen, x + width, y + radius, x + width, y + height - radius);
+			e.Graphics.DrawArc(pen, x, y, radius * 2f, radius * 2f, 180f, 90f);
+			e.Graphics.DrawArc(pen, x + width - radius * 2f, y, radius * 2f, radius * 2f, 270f, 90f);
+			e.Graphics.DrawArc(pen, x + width - radius * 2f, y + height - radius * 2f, radius * 2f, radius * 2f, 0f, 90f);
+			e.Graphics.DrawArc(pen, x, y + height - radius * 2f, radius * 2f, radius * 2f, 90f, 90f);
+		}
+		/// <summary>
+		/// Fills a rounded rectangle from edge strips, an inner block and four corner circles.
+		/// </summary>
+		private void drawRoundFillRect(System.Drawing.Printing.PrintPageEventArgs e, System.Drawing.Brush brush, float x, float y, float width, float height, float radius)
+		{
+			e.Graphics.FillRectangle(brush, x + radius, y, width - radius * 2f, radius);
+			e.Graphics.FillRectangle(brush, x + radius, y + height - radius, width - radius * 2f, radius);
+			e.Graphics.FillRectangle(brush, x, y + radius, radius, height - radius * 2f);
+			e.Graphics.FillRectangle(brush, x + width - radius, y + radius, radius, height - radius * 2f);
+			e.Graphics.FillRectangle(brush, x + radius, y + radius, width - radius, height - radius);
+			e.Graphics.FillEllipse(brush, x, y, radius * 2f, radius * 2f);
+			e.Graphics.FillEllipse(brush, x + width - radius * 2f, y, radius * 2f, radius * 2f);
+			e.Graphics.FillEllipse(brush, x + width - radius * 2f, y + height - radius * 2f, radius * 2f, radius * 2f);
+			e.Graphics.FillEllipse(brush, x, y + height - radius * 2f, radius * 2f, radius * 2f);
+		}
+		/// <summary>
+		/// Draws a digit string one character per box, from right to left. The rightmost character
+		/// goes in the box whose left edge is at xPos, and each earlier one is boxWidth further
+		/// left. Characters beyond boxNum are dropped from the left, so "12345" with boxNum 3
+		/// prints "345".
+		/// </summary>
+		private void drawMoneyKokuyoFormat(System.Drawing.Printing.PrintPageEventArgs e, System.Drawing.Font font, string money, float xPos, float yPos, float boxWidth, int boxNum)
+		{
+			System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black);
+			System.Drawing.StringFormat stringFormat = new System.Drawing.StringFormat(System.Drawing.StringFormatFlags.NoWrap);
+			stringFormat.Alignment = System.Drawing.StringAlignment.Far;
+			for (int i = 0; i < money.Length; i++)
+			{
+				if (i >= boxNum)
+				{
+					break;
+				}
+				string s = money.Substring(money.Length - i - 1, 1);
+				float height = font.GetHeight(e.Graphics);
+				System.Drawing.RectangleF layoutRectangle = new System.Drawing.RectangleF(xPos - (float)i * boxWidth, yPos, boxWidth, height);
+				e.Graphics.DrawString(s, font, brush, layoutRectangle, stringFormat);
+			}
+		}
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && this.components != null)
+			{
+				this.components.Dispose();
+			}
+			base.Dispose(disposing);
+		}
+	}
+}
