@@ -30,6 +30,29 @@ namespace ElnoZo
         /// before init because the managers are still null.
         /// </summary>
         public bool isChanged { get { return (tabMgr.isChanged | accountTitleMgr.isChanged | taxingDistrictMgr.isChanged | transactionDataMgr.isChanged | companyDataMgr.isChanged); } }
+        //------------------------------------
+        //帳簿の種類
+        public class Tab
+        {
+            public enum TabKind
+            {
+                TAB_KIND_CASH = 0,                  //現金出納帳
+                TAB_KIND_PETTY_CASH = 1,            //小口現金出納帳
+                TAB_KIND_ACCOUNT = 2,               //預金出納帳
+                TAB_KIND_ACCOUNTS_RECEVABLE = 3,    //売掛帳
+                TAB_KIND_ACCOUNTS_PAYABLE = 4,      //買掛帳
+            }
+        }
+        //課税区分の端数計算方法
+        public class TaxingDistrict
+        {
+            public enum RoundingOff
+            {
+                ROUNDING_OFF_CUT = 0,           //切捨て
+                ROUNDING_OFF_UP = 1,            //切上げ
+                ROUNDING_OFF_SHIKAGONYU = 2,    //四捨五入
+            }
+        }
         //====================================
         //==========================
         //初期化
@@ -129,6 +152,32 @@ namespace ElnoZo
 
                 //取引データのリスト
                 transactionDataMgr.write(out errMsg, out logMsg, writeFile);                                                //取引データのリスト
+            }
+            return (0);
+        }
+        //==========================
+        //==========================
+        //ファイルの読み込み
+        //--------------------------
+        public int openFile(out string errMsg, out string logMsg, string filePath)
+        {
+            errMsg = "";
+            logMsg = "";
+
+            //初期化
+            init(out errMsg, out logMsg);
+
+            // Reads the sections in the order saveFile writes them.
+            using (FileStream r = new FileStream(filePath, FileMode.Open, FileAccess.Read))
+            using (BinaryReader readFile = new BinaryReader(r))
+            {
+                uint version = readFile.ReadUInt32();                                      //データファイルバージョン
+
+                companyDataMgr.read(out errMsg, out logMsg, readFile, version);             //会社設定
+                tabMgr.read(out errMsg, out logMsg, readFile, version);                     //勘定科目設定のリスト
+                accountTitleMgr.read(out errMsg, out logMsg, readFile, version);            //摘要勘定設定のリスト
+                taxingDistrictMgr.read(out errMsg, out logMsg, readFile, version);          //課税区分設定のリスト
+                transactionDataMgr.read(out errMsg, out logMsg, readFile, version);         //取引データのリスト
             }
             return (0);
         }

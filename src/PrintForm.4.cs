@@ -20,9 +20,9 @@ namespace ElnoZo
         {
             // 紙サイズ毎の定数 =============================================
             // 1ページの行数
-            int dataLine_Line = (paperKind == (int)Def.PaperKind.A4) ? 22 : 18;
+            int dataLine_Line = (paperKind == (int)PAPER_KIND.A4) ? 22 : 18;
             // 用紙幅
-            float frame_Width = (paperKind == (int)Def.PaperKind.A4) ? 210 : 182;
+            float frame_Width = (paperKind == (int)PAPER_KIND.A4) ? 210 : 182;
             // 明細1行の高さ
             float row_H = 10;
             // 科目名・ページ番号の下端
@@ -31,8 +31,8 @@ namespace ElnoZo
             float frame_Top = 34;
             float frame_Left = 18;
             // 枠サイズ
-            float frame_Height = (paperKind == (int)Def.PaperKind.A4) ? 242 : 202;
-            float frame_W = (paperKind == (int)Def.PaperKind.A4) ? 179 : 151;
+            float frame_Height = (paperKind == (int)PAPER_KIND.A4) ? 242 : 202;
+            float frame_W = (paperKind == (int)PAPER_KIND.A4) ? 179 : 151;
 
             float title_Height = 10;  // 見出しの高さ
             float carry_Height = 6;   // 繰越行の高さ
@@ -42,7 +42,7 @@ namespace ElnoZo
             float data_Y = col_Y + carry_Height;
             float cell_W = 10;      // 年月日欄の幅
             float tab_H = 25;       // 帳簿欄の幅
-            float note_H = (paperKind == (int)Def.PaperKind.A4) ? 104 : 76;  // 摘要欄の幅
+            float note_H = (paperKind == (int)PAPER_KIND.A4) ? 104 : 76;  // 摘要欄の幅
             float debtor_H = 20;    // 借方欄の幅
             float creditor_H = 20;  // 貸方欄の幅
 

@@ -65,6 +65,11 @@ namespace ElnoZo
 
         public const string RN_PAY = "支払";
 
+        /// <summary>
+        /// 帳簿の種類の名称（添字は帳簿の種類 0～4）
+        /// </summary>
+        public static readonly string[] TAB_KIND_NAME = { "現金出納帳", "小口現金出納帳", "預金出納帳", "売掛帳", "買掛帳" };
+
     }
     /// <summary>
     /// RN_NAME holds the same text as TabCST.RN_NAME and TaxingDistrictCST.TD_NAME.
@@ -112,5 +117,29 @@ namespace ElnoZo
         public const string CR_ATCREDIT_SALES = "売掛金元帳の摘要を登録・編集";
         public const string CR_ATPAYABLE = "買掛金元帳の摘要を登録・編集";
         public const string CR_MONTH = "月";
+    }
+
+    /// <summary>
+    /// 印刷で使う定義
+    /// </summary>
+    internal class Def
+    {
+        //帳簿の種類
+        public enum TabKind
+        {
+            CASH = 0,       //現金
+            SP_CASH = 1,    //小口現金
+            BANK = 2,       //預金
+            CUSTOMER = 3,   //売掛
+            SUPPLIER = 4,   //買掛
+        }
+
+        //端数計算方法
+        public enum RoundingOffType
+        {
+            ROUND_DOWN = 0,     //切捨て
+            ROUND_UP = 1,       //切上げ
+            ROUND_HALF_UP = 2,  //四捨五入
+        }
     }
 }

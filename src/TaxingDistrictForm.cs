@@ -57,7 +57,7 @@ namespace ElnoZo
 				{
 					// DISP clears and refills the table, so the saved row index is used to put the
 					// cursor back.
-					this.DGV.CurrentCell = this.DGV["No", (int)num];
+					this.DGV.CurrentCell = this.DGV["NO", (int)num];
 				}
 			}
 			editForm.Close();
@@ -80,7 +80,7 @@ namespace ElnoZo
 				this.DISP();
 				if (currentRowIndex != 0u)
 				{
-					this.DGV.CurrentCell = this.DGV["No", (int)currentRowIndex];
+					this.DGV.CurrentCell = this.DGV["NO", (int)currentRowIndex];
 				}
 			}
 			editForm.Close();

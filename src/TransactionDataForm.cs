@@ -433,7 +433,7 @@ namespace ElnoZo
                 transactionDataMgr.add(out id, out order, date, cmBox_memo.Text, texBox_freeMemo.Text, inputTabId, accountTitleList[cmBox_AccountTitle.SelectedIndex].id, taxingDistrictList[cmBox_taxingDistrict.SelectedIndex].id,
                     decimal.Parse(texBox_debtor.Text), decimal.Parse(texBox_creditor.Text), dt.Year * 10000 + dt.Month * 100 + dt.Day, cmBox_compationTab.Visible, idAccountTitle, idTab, inputTabKind, tabKind);
 
-                ((MainFrom)Owner).DISP(); //メインフォームに戻ってテーブルを再表示
+                ((MainForm)Owner).DISP(); //メインフォームに戻ってテーブルを再表示
 
                 // After an add the dialog stays open for the next entry. Only the memo, free item
                 // and amounts are reset, while the date, title and tax category are kept.
@@ -450,7 +450,7 @@ namespace ElnoZo
                 taxingDistrictList[cmBox_taxingDistrict.SelectedIndex].id, decimal.Parse(texBox_debtor.Text), decimal.Parse(texBox_creditor.Text), dt.Year * 10000 + dt.Month * 100 + dt.Day, cmBox_compationTab.Visible,
                 idAccountTitle, idTab, inputTabKind, tabKind);
 
-                ((MainFrom)Owner).DISP();
+                ((MainForm)Owner).DISP();
                 // A change is a single edit, so the dialog closes after saving.
                 Close();
             }
