@@ -277,7 +277,7 @@ namespace ElnoZo
             DGV_AccountTitle.DataSource = DGV_ACCOUNTTITLE_DATA; // データをDataGridViewに適用。
             DGV_AccountTitle.DataMember = "Main"; //データセットの明示
             // INDEX only carries the list position. It is also hidden whenever the grid is shown.
-            DGV_AccountTitle.Columns["INDEX"].Width = 0;
+            DGV_AccountTitle.Columns["INDEX"].Visible = false;
             DGV_AccountTitle.Columns["名称"].Width = 130;
             DGV_AccountTitle.Columns["キーワード"].Width = 60;
 
@@ -288,7 +288,7 @@ namespace ElnoZo
             DGV_TAX_DATA.Tables["Main"].Columns.Add("キーワード"); // Colmnを追加。
             DGV_Tax.DataSource = DGV_TAX_DATA; // データをDataGridViewに適用。
             DGV_Tax.DataMember = "Main"; //データセットの明示
-            DGV_Tax.Columns["INDEX"].Width = 0;
+            DGV_Tax.Columns["INDEX"].Visible = false;
             DGV_Tax.Columns["名称"].Width = 130;
             DGV_Tax.Columns["キーワード"].Width = 60;
         }
