@@ -254,6 +254,7 @@ namespace ElnoZo
             accountTitleMgrRef = a;
             transactionDataMgr = t;
 
+            GridCompat.keepColumnsAndCurrentRow(DGV);
             NewDataSet();
             state = 0;
 

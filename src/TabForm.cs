@@ -21,6 +21,7 @@ namespace ElnoZo
 			transactionDataMgrRef = Tran;
 			state = s;   //現状態を保存
 
+			GridCompat.keepColumnsAndCurrentRow(DGV);
 			// The columns must exist before STATUS_CHANGE hides some of them.
 			NewDataSet();//DataSet生成
 			STATUS_CHANGE( state );//状態変更

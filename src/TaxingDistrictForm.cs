@@ -30,6 +30,7 @@ namespace ElnoZo
 			this.InitializeComponent();
 			this.taxingDistrictMgrRef = tax;
 			this.transactionDataMgrRef = tran;
+			GridCompat.keepColumnsAndCurrentRow(this.DGV);
 			this.NewDataSet();
 			this.DISP();
 		}
