@@ -91,6 +91,26 @@ namespace ElnoZo
             gpBox_Page.Visible = label_FontSize.Visible = cmBox_FontSize.Visible = printState <= 1 || printState == 4;
         }
 
+        /// <summary>
+        /// 印刷の単位をミリメートルにする。libgdiplus (Mono) places text in the drawing surface's own
+        /// unit whatever PageUnit says: points when printing, pixels in a preview. So the page unit
+        /// is that unit and the millimetres come from a world scale; the printing fonts are sized
+        /// in world units, that is in millimetres.
+        /// </summary>
+        private void setMillimeterUnit(System.Drawing.Graphics g)
+        {
+            if (flgPrint)
+            {
+                g.PageUnit = System.Drawing.GraphicsUnit.Point;
+                g.ScaleTransform(72 / 25.4f, 72 / 25.4f);
+            }
+            else
+            {
+                g.PageUnit = System.Drawing.GraphicsUnit.Pixel;
+                g.ScaleTransform(g.DpiX / 25.4f, g.DpiY / 25.4f);
+            }
+        }
+
         //帳簿の種類を選んだ時、その種類の帳簿を帳簿名に入れる
         private void cmBox_TabKind_SelectedIndexChanged(object sender, EventArgs e)
         {

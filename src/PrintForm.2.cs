@@ -99,7 +99,7 @@ namespace ElnoZo
             }
 
             // 印刷位置を現在の位置に合わせる
-            e.Graphics.PageUnit = GraphicsUnit.Millimeter;
+            setMillimeterUnit(e.Graphics);
             // PrintableArea is in hundredths of an inch (Display units). It is converted to
             // millimetres and shifted by the negative of that amount, so coordinates measure from
             // the paper edge instead of the printable-area origin.
@@ -480,8 +480,8 @@ namespace ElnoZo
             // 体験版表示
             {
                 // This watermark is drawn on every page, after the content, so it overlays it.
-                // GraphicsUnit.Millimeter makes the 30 independent of the page scale.
-                using (Font font = new Font("ＭＳ ゴシック", 30, GraphicsUnit.Millimeter))
+                // The 30 is in millimetres, the page's world unit.
+                using (Font font = new Font("ＭＳ ゴシック", 30, GraphicsUnit.World))
                 {
                     height = font.GetHeight(e.Graphics);
                     rect = new RectangleF(bodyLeft, ((bodyTop + bodyHeight) / 2) - height, bodyWidth, height);

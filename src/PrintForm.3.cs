@@ -49,7 +49,7 @@ namespace ElnoZo
 			DateTime dt;
 			JapaneseCalendar cal = new JapaneseCalendar();
 
-			e.Graphics.PageUnit = System.Drawing.GraphicsUnit.Millimeter;
+			setMillimeterUnit(e.Graphics);
 
 			//印刷ページの左上部へ座標を移動
 			if( flgPrint )
@@ -223,7 +223,7 @@ namespace ElnoZo
 			drawMoneyKokuyoFormat(e, font.money, PrintData.totalCreditor.ToString(), CREDITOR_LEFT_, INFO_TOP + DATE_WIDTH*i+KOKUYO_FORM_OFFSET, CREDITOR_LEFT, 8);
 			drawMoneyKokuyoFormat(e, font.money, PrintData.balance.ToString(), BALANCE_LEFT_, INFO_TOP + DATE_WIDTH*i+KOKUYO_FORM_OFFSET, BALANCE_LEFT, 8);
 
-			Font trial_font = new Font("ＭＳ ゴシック", 30, GraphicsUnit.Millimeter );
+			Font trial_font = new Font("ＭＳ ゴシック", 30, GraphicsUnit.World );
 			lineHeight = trial_font.GetHeight(e.Graphics);
 			r = new RectangleF( 0 , 128-lineHeight, 182 , lineHeight );
 			format.Alignment = StringAlignment.Center;
@@ -294,7 +294,7 @@ namespace ElnoZo
 			DateTime dt;
 			JapaneseCalendar cal = new JapaneseCalendar();
 
-			e.Graphics.PageUnit = System.Drawing.GraphicsUnit.Millimeter;
+			setMillimeterUnit(e.Graphics);
 
 			//印刷ページの左上部へ座標を移動
 			if( flgPrint )
@@ -448,7 +448,7 @@ namespace ElnoZo
 			drawMoneyKokuyoFormat(e, font.money, PrintData.totalCreditor.ToString(), CREDITOR_LEFT_, INFO_TOP + DATE_WIDTH*i+KOKUYO_FORM_OFFSET, CREDITOR_LEFT, 8);
 			drawMoneyKokuyoFormat(e, font.money, PrintData.balance.ToString(), BALANCE_LEFT_, INFO_TOP + DATE_WIDTH*i+KOKUYO_FORM_OFFSET, BALANCE_LEFT, 8);
 
-			Font trial_font = new Font("ＭＳ ゴシック", 30, GraphicsUnit.Millimeter );
+			Font trial_font = new Font("ＭＳ ゴシック", 30, GraphicsUnit.World );
 			lineHeight = trial_font.GetHeight(e.Graphics);
 			r = new RectangleF( 0 , 128-lineHeight, 182 , lineHeight );
 			format.Alignment = StringAlignment.Center;

@@ -75,7 +75,7 @@ namespace ElnoZo
             System.Globalization.JapaneseCalendar jc = new System.Globalization.JapaneseCalendar();
 
             // 単位をmmに変更する．
-            e.Graphics.PageUnit = GraphicsUnit.Millimeter;
+            setMillimeterUnit(e.Graphics);
 
             // 印刷起点をプリンタの用紙左上端へ移動する．
             e.Graphics.TranslateTransform(
@@ -419,7 +419,7 @@ namespace ElnoZo
             e.Graphics.DrawString(PrintString, font.money, brush, Rectangle, stringFormat);
 
             // 体験版 印字
-            Font ftest = new Font("ＭＳ ゴシック", 30, GraphicsUnit.Millimeter);
+            Font ftest = new Font("ＭＳ ゴシック", 30, GraphicsUnit.World);
             height = ftest.GetHeight(e.Graphics);
             // Centred on half of frame_Top + frame_Height. On A4 that is (34 + 242) / 2 = 138 mm,
             // minus the font height.
@@ -515,7 +515,7 @@ namespace ElnoZo
             System.Globalization.JapaneseCalendar jc = new System.Globalization.JapaneseCalendar();
 
             // 単位をmmに変更する．
-            e.Graphics.PageUnit = GraphicsUnit.Millimeter;
+            setMillimeterUnit(e.Graphics);
 
             // プリントの場合は、印刷エリアに合わせる
             if (this.flgPrint == true)
@@ -681,7 +681,7 @@ namespace ElnoZo
             drawMoneyKokuyoFormat(e, font.money, PrintData.totalDebtor.ToString(), money2_X, data_Y + cell_W * i + pen_Width, money2_Space, 9);
 
             // 体験版 印字
-            Font ftest = new Font("ＭＳ ゴシック", 30, GraphicsUnit.Millimeter);
+            Font ftest = new Font("ＭＳ ゴシック", 30, GraphicsUnit.World);
             height = ftest.GetHeight(e.Graphics);
             // Fixed position for the form: centred across 182 mm, with its bottom at 128 mm.
             Rectangle = new RectangleF(0, 128 - height, 182, height);

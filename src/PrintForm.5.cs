@@ -28,12 +28,12 @@ public partial class PrintForm : Form {
 		float offset = 0.4f;
 		Pen noteDivPen = new Pen(Color.Black, 0.15f);
 		string s;
-		Font boldFont5 = new Font("ＭＳ ゴシック", 5, FontStyle.Bold, GraphicsUnit.Millimeter);
-		Font boldFont3_5 = new Font("ＭＳ ゴシック", 3.5f, FontStyle.Bold, GraphicsUnit.Millimeter);
-		Font boldFont4 = new Font("ＭＳ ゴシック", 4, FontStyle.Bold, GraphicsUnit.Millimeter);
-		Font boldFont3_31 = new Font("ＭＳ ゴシック", 3.5f, FontStyle.Bold, GraphicsUnit.Millimeter);
-		Font boldFont3_32 = new Font("ＭＳ ゴシック", 3f, FontStyle.Bold, GraphicsUnit.Millimeter);
-		Font normalFont = new Font("ＭＳ ゴシック", 2.6f, GraphicsUnit.Millimeter);
+		Font boldFont5 = new Font("ＭＳ ゴシック", 5, FontStyle.Bold, GraphicsUnit.World);
+		Font boldFont3_5 = new Font("ＭＳ ゴシック", 3.5f, FontStyle.Bold, GraphicsUnit.World);
+		Font boldFont4 = new Font("ＭＳ ゴシック", 4, FontStyle.Bold, GraphicsUnit.World);
+		Font boldFont3_31 = new Font("ＭＳ ゴシック", 3.5f, FontStyle.Bold, GraphicsUnit.World);
+		Font boldFont3_32 = new Font("ＭＳ ゴシック", 3f, FontStyle.Bold, GraphicsUnit.World);
+		Font normalFont = new Font("ＭＳ ゴシック", 2.6f, GraphicsUnit.World);
 		SolidBrush textBrush = new SolidBrush(Color.Black);
 		SolidBrush hatchBrush = new SolidBrush(Color.FromArgb(210, 210, 210));
 		RectangleF rectangle;
@@ -51,7 +51,7 @@ public partial class PrintForm : Form {
 		int monthPageNum;
 		int namePageNum;
 
-		e.Graphics.PageUnit = GraphicsUnit.Millimeter;
+		setMillimeterUnit(e.Graphics);
 
 		// 印刷合わせ
 		if( flgPrint ) {
@@ -292,7 +292,7 @@ public partial class PrintForm : Form {
 		}
 
 		// 透かし文字　灰色
-		Font watertextFont = new Font("ＭＳ ゴシック", 30, GraphicsUnit.Millimeter);
+		Font watertextFont = new Font("ＭＳ ゴシック", 30, GraphicsUnit.World);
 		height = watertextFont.GetHeight(e.Graphics);
 		// Centres the watermark vertically on a landscape A4 page, 297 by 210 mm.
 		rectangle = new RectangleF(0, 210/2-height, 297, height);
@@ -326,11 +326,11 @@ public partial class PrintForm : Form {
 		Pen boldPen = new Pen(Color.Black, 0.75f);
 		Pen divPen = new Pen(Color.Black, 0.08f);
 		string s;
-		Font boldFont5 = new Font("ＭＳ ゴシック", 5, FontStyle.Bold, GraphicsUnit.Millimeter);
-		Font boldFont3 = new Font("ＭＳ ゴシック", 3, FontStyle.Bold, GraphicsUnit.Millimeter);
-		Font boldFont4 = new Font("ＭＳ ゴシック", 4, FontStyle.Bold, GraphicsUnit.Millimeter);
-		Font normalFont3_2 = new Font("ＭＳ ゴシック", 3.2f, GraphicsUnit.Millimeter);
-		Font boldFont3_3 = new Font("ＭＳ ゴシック", 3.3f, FontStyle.Bold, GraphicsUnit.Millimeter);
+		Font boldFont5 = new Font("ＭＳ ゴシック", 5, FontStyle.Bold, GraphicsUnit.World);
+		Font boldFont3 = new Font("ＭＳ ゴシック", 3, FontStyle.Bold, GraphicsUnit.World);
+		Font boldFont4 = new Font("ＭＳ ゴシック", 4, FontStyle.Bold, GraphicsUnit.World);
+		Font normalFont3_2 = new Font("ＭＳ ゴシック", 3.2f, GraphicsUnit.World);
+		Font boldFont3_3 = new Font("ＭＳ ゴシック", 3.3f, FontStyle.Bold, GraphicsUnit.World);
 		SolidBrush textBrush = new SolidBrush(Color.Black);
 		SolidBrush textBrush2 = new SolidBrush(Color.FromArgb(170, 170, 170));
 		SolidBrush hatchBrush = new SolidBrush(Color.FromArgb(210, 210, 210));
@@ -338,7 +338,7 @@ public partial class PrintForm : Form {
 		StringFormat strFormat = new StringFormat(StringFormatFlags.NoWrap);
 		float height;
 
-		e.Graphics.PageUnit = GraphicsUnit.Millimeter;
+		setMillimeterUnit(e.Graphics);
 
 		// 印刷合わせ
 		if( flgPrint ) {
@@ -485,7 +485,7 @@ public partial class PrintForm : Form {
 		}
 
 		// 透かし文字　灰色
-		Font watertextFont = new Font("ＭＳ ゴシック", 30, GraphicsUnit.Millimeter);
+		Font watertextFont = new Font("ＭＳ ゴシック", 30, GraphicsUnit.World);
 		height = watertextFont.GetHeight(e.Graphics);
 		rectangle = new RectangleF(0, 210/2-height, 297, height);
 		strFormat.Alignment = StringAlignment.Center;

@@ -93,41 +93,41 @@ namespace ElnoZo
             /// </summary>
             public PrintFontSet(int printFontSize)
             {
-                title = new Font("ＭＳ ゴシック", 8, FontStyle.Underline, GraphicsUnit.Millimeter);
-                page = new Font("ＭＳ ゴシック", 3, GraphicsUnit.Millimeter);
-                tabName = new Font("ＭＳ ゴシック", 3, FontStyle.Bold | FontStyle.Underline, GraphicsUnit.Millimeter);
-                tabMemo = new Font("ＭＳ ゴシック", 3, GraphicsUnit.Millimeter);
-                companyName = new Font("ＭＳ ゴシック", 3, GraphicsUnit.Millimeter);
-                col = new Font("ＭＳ ゴシック", 4, FontStyle.Bold, GraphicsUnit.Millimeter);
-                col_Small = new Font("ＭＳ ゴシック", 3.2f, FontStyle.Bold, GraphicsUnit.Millimeter);
-                money = new Font("ＭＳ ゴシック", 3, FontStyle.Bold, GraphicsUnit.Millimeter);
-                date = new Font("ＭＳ ゴシック", 3, FontStyle.Bold, GraphicsUnit.Millimeter);
-                accountTitleTabKind = new Font("ＭＳ ゴシック", 3, FontStyle.Bold, GraphicsUnit.Millimeter);
+                title = new Font("ＭＳ ゴシック", 8, FontStyle.Underline, GraphicsUnit.World);
+                page = new Font("ＭＳ ゴシック", 3, GraphicsUnit.World);
+                tabName = new Font("ＭＳ ゴシック", 3, FontStyle.Bold | FontStyle.Underline, GraphicsUnit.World);
+                tabMemo = new Font("ＭＳ ゴシック", 3, GraphicsUnit.World);
+                companyName = new Font("ＭＳ ゴシック", 3, GraphicsUnit.World);
+                col = new Font("ＭＳ ゴシック", 4, FontStyle.Bold, GraphicsUnit.World);
+                col_Small = new Font("ＭＳ ゴシック", 3.2f, FontStyle.Bold, GraphicsUnit.World);
+                money = new Font("ＭＳ ゴシック", 3, FontStyle.Bold, GraphicsUnit.World);
+                date = new Font("ＭＳ ゴシック", 3, FontStyle.Bold, GraphicsUnit.World);
+                accountTitleTabKind = new Font("ＭＳ ゴシック", 3, FontStyle.Bold, GraphicsUnit.World);
 
                 // 0 gives the largest body text and 1 a smaller set. Any other value, negatives
                 // included, gives the smallest set.
                 switch(printFontSize)
                 {
                     case 0:
-                        accountTitle = new Font("ＭＳ ゴシック", 4, GraphicsUnit.Millimeter);
-                        accountTitleTabName = new Font("ＭＳ ゴシック", 3, GraphicsUnit.Millimeter);
-                        memo = new Font("ＭＳ ゴシック", 3.5f, GraphicsUnit.Millimeter);
-                        freeMemo = new Font("ＭＳ ゴシック", 3, GraphicsUnit.Millimeter);
-                        tax = new Font("ＭＳ ゴシック", 3, GraphicsUnit.Millimeter);
+                        accountTitle = new Font("ＭＳ ゴシック", 4, GraphicsUnit.World);
+                        accountTitleTabName = new Font("ＭＳ ゴシック", 3, GraphicsUnit.World);
+                        memo = new Font("ＭＳ ゴシック", 3.5f, GraphicsUnit.World);
+                        freeMemo = new Font("ＭＳ ゴシック", 3, GraphicsUnit.World);
+                        tax = new Font("ＭＳ ゴシック", 3, GraphicsUnit.World);
                         break;
                     case 1:
-                        accountTitle = new Font("ＭＳ ゴシック", 3, GraphicsUnit.Millimeter);
-                        accountTitleTabName = new Font("ＭＳ ゴシック", 2.5f, GraphicsUnit.Millimeter);
-                        memo = new Font("ＭＳ ゴシック", 2.8f, GraphicsUnit.Millimeter);
-                        freeMemo = new Font("ＭＳ ゴシック", 2, GraphicsUnit.Millimeter);
-                        tax = new Font("ＭＳ ゴシック", 2, GraphicsUnit.Millimeter);
+                        accountTitle = new Font("ＭＳ ゴシック", 3, GraphicsUnit.World);
+                        accountTitleTabName = new Font("ＭＳ ゴシック", 2.5f, GraphicsUnit.World);
+                        memo = new Font("ＭＳ ゴシック", 2.8f, GraphicsUnit.World);
+                        freeMemo = new Font("ＭＳ ゴシック", 2, GraphicsUnit.World);
+                        tax = new Font("ＭＳ ゴシック", 2, GraphicsUnit.World);
                         break;
                     default:
-                        accountTitle = new Font("ＭＳ ゴシック", 2.5f, GraphicsUnit.Millimeter);
-                        accountTitleTabName = new Font("ＭＳ ゴシック", 2, GraphicsUnit.Millimeter);
-                        memo = new Font("ＭＳ ゴシック", 2, GraphicsUnit.Millimeter);
-                        freeMemo = new Font("ＭＳ ゴシック", 1.7f, GraphicsUnit.Millimeter);
-                        tax = new Font("ＭＳ ゴシック", 1.7f, GraphicsUnit.Millimeter);
+                        accountTitle = new Font("ＭＳ ゴシック", 2.5f, GraphicsUnit.World);
+                        accountTitleTabName = new Font("ＭＳ ゴシック", 2, GraphicsUnit.World);
+                        memo = new Font("ＭＳ ゴシック", 2, GraphicsUnit.World);
+                        freeMemo = new Font("ＭＳ ゴシック", 1.7f, GraphicsUnit.World);
+                        tax = new Font("ＭＳ ゴシック", 1.7f, GraphicsUnit.World);
                         break;
                 }
             }

@@ -62,8 +62,8 @@ namespace ElnoZo
             // 
             // flowPanel
             // 
-            this.flowPanel.AutoScroll = true;
-            this.flowPanel.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.flowPanel.AutoSize = true;
+            this.flowPanel.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.flowPanel.FlowDirection = System.Windows.Forms.FlowDirection.TopDown;
             this.flowPanel.Name = "flowPanel";
             this.flowPanel.Padding = new System.Windows.Forms.Padding(6);
@@ -342,8 +342,8 @@ namespace ElnoZo
             // 
             // label_AdjustX
             // 
-            this.label_AdjustX.Location = new System.Drawing.Point(72, 27);
-            this.label_AdjustX.Size = new System.Drawing.Size(40, 16);
+            this.label_AdjustX.Location = new System.Drawing.Point(72, 25);
+            this.label_AdjustX.Size = new System.Drawing.Size(40, 22);
             this.label_AdjustX.Text = "0";
             this.label_AdjustX.TextAlign = System.Drawing.ContentAlignment.TopCenter;
             this.label_AdjustX.Name = "label_AdjustX";
@@ -375,8 +375,8 @@ namespace ElnoZo
             // 
             // label_AdjustY
             // 
-            this.label_AdjustY.Location = new System.Drawing.Point(252, 27);
-            this.label_AdjustY.Size = new System.Drawing.Size(40, 16);
+            this.label_AdjustY.Location = new System.Drawing.Point(252, 25);
+            this.label_AdjustY.Size = new System.Drawing.Size(40, 22);
             this.label_AdjustY.Text = "0";
             this.label_AdjustY.TextAlign = System.Drawing.ContentAlignment.TopCenter;
             this.label_AdjustY.Name = "label_AdjustY";
@@ -429,6 +429,8 @@ namespace ElnoZo
             // PrintForm
             // 
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
+            this.AutoSize = true;
+            this.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.ClientSize = new System.Drawing.Size(392, 620);
             this.Controls.Add(this.flowPanel);
             this.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));

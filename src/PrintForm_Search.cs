@@ -64,7 +64,7 @@ namespace ElnoZo
 			System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black);
 			System.Drawing.RectangleF layoutRectangle;
 			System.Drawing.StringFormat stringFormat = new System.Drawing.StringFormat(System.Drawing.StringFormatFlags.NoWrap);
-			e.Graphics.PageUnit = System.Drawing.GraphicsUnit.Millimeter;
+			setMillimeterUnit(e.Graphics);
 			// PrintableArea is in hundredths of an inch. Shifting back by its top-left offset,
 			// converted to mm, makes (0,0) the paper corner rather than the printable-area corner.
 			e.Graphics.TranslateTransform((float)(System.Drawing.Printing.PrinterUnitConvert.Convert((double)this.printDocument.DefaultPageSettings.PrintableArea.Left, System.Drawing.Printing.PrinterUnit.Display, System.Drawing.Printing.PrinterUnit.TenthsOfAMillimeter) / -10.0), (float)(System.Drawing.Printing.PrinterUnitConvert.Convert((double)this.printDocument.DefaultPageSettings.PrintableArea.Top, System.Drawing.Printing.PrinterUnit.Display, System.Drawing.Printing.PrinterUnit.TenthsOfAMillimeter) / -10.0));
@@ -374,7 +374,7 @@ namespace ElnoZo
 			e.Graphics.DrawString(s, printFontSet.money, brush, layoutRectangle, stringFormat);
 			// The watermark is drawn last so that it overlays the table. Its bottom edge sits at
 			// the table's vertical middle.
-			System.Drawing.Font font = new System.Drawing.Font("ＭＳ ゴシック", 30f, System.Drawing.GraphicsUnit.Millimeter);
+			System.Drawing.Font font = new System.Drawing.Font("ＭＳ ゴシック", 30f, System.Drawing.GraphicsUnit.World);
 			height = font.GetHeight(e.Graphics);
 			layoutRectangle = new System.Drawing.RectangleF(num6, (num5 + num7) / 2f - height, num8, height);
 			stringFormat.Alignment = System.Drawing.StringAlignment.Center;
