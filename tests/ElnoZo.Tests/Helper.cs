@@ -63,6 +63,11 @@ namespace ElnoZo.Tests
             return target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(target, args);
         }
 
+        public static object Field(object target, string name)
+        {
+            return target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
+        }
+
         public static string Cell(DataGridView dgv, string column, int row)
         {
             return (string)dgv[column, row].Value;
