@@ -632,6 +632,9 @@ namespace ElnoZo
         /// <param name="e"></param>
         private void printDocument_PrintPage(object sender, PrintPageEventArgs e)
         {
+            // Mono hands every page the same Graphics, with the last page's transform still on it.
+            e.Graphics.ResetTransform();
+
             // Shifts the drawing origin back by the printer's hard margins scaled by 1/100, so the
             // layouts can place items relative to the paper edge.
             e.Graphics.TranslateTransform(
