@@ -138,15 +138,19 @@ namespace ElnoZo
             label.Text = (int.Parse(label.Text) + step).ToString();
         }
 
+        //印刷データを初めから作る（印刷するものがない時はそう伝えて false）
+        private bool startPrintData()
+        {
+            PrintData.init();
+            if (makePrintData()) return true;
+            MessageBox.Show("印刷するデータがありません");
+            return false;
+        }
+
         //印刷
         private void Btn_print_Click(object sender, EventArgs e)
         {
-            PrintData.init();
-            if (!makePrintData())
-            {
-                MessageBox.Show("印刷するデータがありません");
-                return;
-            }
+            if (!startPrintData()) return;
             flgPrint = true;
             printDocument.Print();
         }
@@ -154,12 +158,7 @@ namespace ElnoZo
         //プレビュー
         private void Btn_preview_Click(object sender, EventArgs e)
         {
-            PrintData.init();
-            if (!makePrintData())
-            {
-                MessageBox.Show("印刷するデータがありません");
-                return;
-            }
+            if (!startPrintData()) return;
             flgPrint = false;
             using (PrintPreviewDialog preview = new PrintPreviewDialog())
             {
