@@ -82,6 +82,11 @@ namespace ElnoZo.Tests
         public string[] answers = new string[0];
         public int asked;
 
+        static TestMainForm()
+        {
+            Helper.TempDir();       // no option file of the machine's own
+        }
+
         protected override string inputPassword(string message)
         {
             return answers[asked++];
