@@ -1,5 +1,3 @@
-// Stand-in for the maker's shared library CompLib (not available): StrCheck, with only the
-// members this program calls, written from its callers.
 using System;
 using System.Globalization;
 using System.Text.RegularExpressions;

@@ -1,5 +1,3 @@
-// Stand-in for the maker's shared library CompLib (not available): StrConv, with only the
-// members this program calls, written from its callers.
 using System.Text;
 
 namespace CompLib

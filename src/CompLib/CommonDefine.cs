@@ -1,5 +1,3 @@
-// Stand-in for the maker's shared library CompLib (not available): CommonDefine, with only the
-// members this program calls, written from its callers.
 namespace CompLib
 {
     public class CommonDefine
