@@ -30,6 +30,12 @@ namespace ElnoZo
             { TabCST.RN_SALES, TabCST.RN_PAYMENT_IN },
             { TabCST.RN_STOCKING, TabCST.RN_PAY } };
 
+        //オプションファイルのパス
+        private static string optionPath
+        {
+            get { return Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + TabCST.OPTION_FILE_PATH; }
+        }
+
         public MainForm()
         {
             InitializeComponent();
@@ -39,7 +45,6 @@ namespace ElnoZo
             NewDataSet();
 
             //オプションの読み込み
-            string optionPath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + TabCST.OPTION_FILE_PATH;
             if (File.Exists(optionPath))
             {
                 using (BinaryReader readFile = new BinaryReader(new FileStream(optionPath, FileMode.Open, FileAccess.Read)))
@@ -386,7 +391,6 @@ namespace ElnoZo
             }
             optionDataMgr.setViewColWidth(out errMsg, out logMsg, w[0], w[1], w[2], w[3], w[4], w[5], w[6], w[7], w[8], w[9], w[10], w[11]);
 
-            string optionPath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + TabCST.OPTION_FILE_PATH;
             Directory.CreateDirectory(optionPath.Substring(0, optionPath.LastIndexOf('\\')));
             using (BinaryWriter writeFile = new BinaryWriter(new FileStream(optionPath, FileMode.Create, FileAccess.Write)))
             {

@@ -85,10 +85,8 @@ namespace ElnoZo.Tests
         {
             ElnoZoDatasetMgr data = Helper.NewLedger();
             Helper.Add(data, 0, 20240420, "通信費", 0m, 500m);
-            using (TestMainForm main = new TestMainForm())
+            using (TestMainForm main = Helper.OpenMain(data))
             {
-                main.dataset = data;
-                main.filePath = "ledger.gsv3";
                 TabData cash;
                 data.tab.getById(out e, out l, out cash, 0);
                 using (MainForm_C351 form = new MainForm_C351(cash))

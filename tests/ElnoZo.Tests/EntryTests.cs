@@ -11,15 +11,6 @@ namespace ElnoZo.Tests
     {
         string e, l;
 
-        static TestMainForm OpenMain(ElnoZoDatasetMgr data)
-        {
-            TestMainForm main = new TestMainForm();
-            main.dataset = data;
-            main.filePath = "ledger.gsv3";
-            main.DISP();
-            return main;
-        }
-
         static TransactionDataForm EntryForm(MainForm main, int mode, int kind, uint idTab, uint id)
         {
             ElnoZoDatasetMgr d = main.dataset;
@@ -47,7 +38,7 @@ namespace ElnoZo.Tests
         [Fact]
         public void Enter_ShowsEntriesInDateOrderWithBalance()
         {
-            using (TestMainForm main = OpenMain(Helper.NewLedger()))
+            using (TestMainForm main = Helper.OpenMain(Helper.NewLedger()))
             using (TransactionDataForm form = EntryForm(main, 0, 0, 0, 0))
             {
                 Fill(form, "5/10", "売上", "3,000", "0");
@@ -73,7 +64,7 @@ namespace ElnoZo.Tests
             ElnoZoDatasetMgr data = Helper.NewLedger();
             Helper.Add(data, 0, 20240420, "通信費", 0m, 500m);
             Helper.Add(data, 0, 20240510, "売上", 3000m, 0m);
-            using (TestMainForm main = OpenMain(data))
+            using (TestMainForm main = Helper.OpenMain(data))
             using (TransactionDataForm form = EntryForm(main, 1, 0, 0, 1))
             {
                 Fill(form, "4/1", "売上", "2000", "0");
@@ -91,7 +82,7 @@ namespace ElnoZo.Tests
         {
             ElnoZoDatasetMgr data = Helper.NewLedger();
             data.tab.add(out e, out l, 2, "普通預金", 0m, "", 0, 0, 0);
-            using (TestMainForm main = OpenMain(data))
+            using (TestMainForm main = Helper.OpenMain(data))
             using (TransactionDataForm form = EntryForm(main, 0, 0, 0, 0))
             {
                 Fill(form, "5/1", "預金", "0", "4,000");

@@ -53,6 +53,17 @@ namespace ElnoZo.Tests
             data.transactionData.add(out e, out l, date, memo, "", idTab, TitleId(data, title), 0, debtor, creditor, 20241201, false, 0, 0, 0, 0);
         }
 
+        /// <summary>The main window with this ledger open (as after 開く), showing its cash book.</summary>
+        public static TestMainForm OpenMain(ElnoZoDatasetMgr data)
+        {
+            TempDir();      // default options
+            TestMainForm main = new TestMainForm();
+            main.dataset = data;
+            main.filePath = "ledger.gsv3";
+            main.DISP();
+            return main;
+        }
+
         public static T Find<T>(Control parent, string name) where T : Control
         {
             return (T)parent.Controls.Find(name, true)[0];

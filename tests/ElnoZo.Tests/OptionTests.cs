@@ -44,16 +44,12 @@ namespace ElnoZo.Tests
         [Fact]
         public void BalanceColumn_EveryRowOrLastOfEachDate()
         {
-            Helper.TempDir();
             ElnoZoDatasetMgr data = Helper.NewLedger();
             Helper.Add(data, 0, 20240420, "通信費", 0m, 500m);
             Helper.Add(data, 0, 20240420, "売上", 2000m, 0m);
             Helper.Add(data, 0, 20240501, "売上", 1000m, 0m);
-            using (MainForm main = new MainForm())
+            using (MainForm main = Helper.OpenMain(data))
             {
-                main.dataset = data;
-                main.filePath = "ledger.gsv3";
-                main.DISP();
                 DataGridView grid = Helper.Find<DataGridView>(main, "DGV");
                 Assert.Equal("┃", Helper.Cell(grid, TabCST.RN_BALANCE, 1));
                 Assert.Equal("11,500", Helper.Cell(grid, TabCST.RN_BALANCE, 2));

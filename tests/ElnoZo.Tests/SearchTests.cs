@@ -18,12 +18,9 @@ namespace ElnoZo.Tests
             Helper.Add(data, 0, 20240410, "売上", 1000m, 0m, "りんご");
             Helper.Add(data, 1, 20240520, "雑収入", 200m, 0m, "りんご箱");
             Helper.Add(data, 0, 20240610, "通信費", 0m, 300m, "電話");
-            using (TestMainForm main = new TestMainForm())
+            using (TestMainForm main = Helper.OpenMain(data))
             using (MainForm_C301 form = new MainForm_C301())
             {
-                main.dataset = data;
-                main.filePath = "ledger.gsv3";
-                main.DISP();
                 form.init(new[] { "売上", "仕入" }, "伝票番号", new System.DateTime(2024, 4, 1), new System.DateTime(2025, 3, 31));
                 Helper.Find<CheckBox>(form, "chkBox_AllTab").Checked = true;
                 Helper.Find<CheckBox>(form, "chkBox_AllAccountTitle").Checked = true;
