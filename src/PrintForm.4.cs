@@ -253,19 +253,19 @@ namespace ElnoZo
                 // 帳簿名 印字
                 switch (tmpTab.kind)
                 {
-                    case (int)Def.TabKind.CASH:
+                    case (int)ElnoZoDatasetMgr.Tab.TabKind.TAB_KIND_CASH:
                         PrintString = "現金出納帳";
                         break;
-                    case (int)Def.TabKind.SP_CASH:
+                    case (int)ElnoZoDatasetMgr.Tab.TabKind.TAB_KIND_PETTY_CASH:
                         PrintString = "小口現金出納帳";
                         break;
-                    case (int)Def.TabKind.BANK:
+                    case (int)ElnoZoDatasetMgr.Tab.TabKind.TAB_KIND_ACCOUNT:
                         PrintString = "預金出納帳";
                         break;
-                    case (int)Def.TabKind.CUSTOMER:
+                    case (int)ElnoZoDatasetMgr.Tab.TabKind.TAB_KIND_ACCOUNTS_RECEVABLE:
                         PrintString = "売掛帳";
                         break;
-                    case (int)Def.TabKind.SUPPLIER:
+                    case (int)ElnoZoDatasetMgr.Tab.TabKind.TAB_KIND_ACCOUNTS_PAYABLE:
                         PrintString = "買掛帳";
                         break;
                     default:
@@ -310,13 +310,13 @@ namespace ElnoZo
                     PrintString = PrintString + tmpTaxingDistrict.rate.ToString() + "%";
                     switch (tmpTaxingDistrict.roundingOff)
                     {
-                        case (int)Def.RoundingOffType.ROUND_DOWN:
+                        case (int)ElnoZoDatasetMgr.TaxingDistrict.RoundingOff.ROUNDING_OFF_CUT:
                             PrintString = PrintString + " 切捨て";
                             break;
-                        case (int)Def.RoundingOffType.ROUND_UP:
+                        case (int)ElnoZoDatasetMgr.TaxingDistrict.RoundingOff.ROUNDING_OFF_UP:
                             PrintString = PrintString + " 切上げ";
                             break;
-                        case (int)Def.RoundingOffType.ROUND_HALF_UP:
+                        case (int)ElnoZoDatasetMgr.TaxingDistrict.RoundingOff.ROUNDING_OFF_SHIKAGONYU:
                             PrintString = PrintString + " 四捨五入";
                             break;
                         default:
@@ -349,7 +349,7 @@ namespace ElnoZo
                 // debtor amount, except for SUPPLIER books, where the two are taken the other way
                 // round. The skip loop further down must apply the same rule, or the carried
                 // totals will drift.
-                money = (tmpTab.kind == (int)Def.TabKind.SUPPLIER) ? PrintData.data[PrintData.printPos].debtor : PrintData.data[PrintData.printPos].creditor;
+                money = (tmpTab.kind == (int)ElnoZoDatasetMgr.Tab.TabKind.TAB_KIND_ACCOUNTS_PAYABLE) ? PrintData.data[PrintData.printPos].debtor : PrintData.data[PrintData.printPos].creditor;
                 if (money != 0)
                 {
                     // Added only when the amount is nonzero, so a zero amount leaves its cell
@@ -363,7 +363,7 @@ namespace ElnoZo
                 }
 
                 // 貸方 印字（買掛帳は反転）
-                money = (tmpTab.kind == (int)Def.TabKind.SUPPLIER) ? PrintData.data[PrintData.printPos].creditor : PrintData.data[PrintData.printPos].debtor;
+                money = (tmpTab.kind == (int)ElnoZoDatasetMgr.Tab.TabKind.TAB_KIND_ACCOUNTS_PAYABLE) ? PrintData.data[PrintData.printPos].creditor : PrintData.data[PrintData.printPos].debtor;
                 if (money != 0)
                 {
                     PrintData.totalCreditor += money;			// 貸方累計
@@ -445,8 +445,8 @@ namespace ElnoZo
                     // 増減を算出 印字はしない
                     TabData tab;
                     dataset.tab.getById(out errorMessage, out errorMessageDetail, out tab, PrintData.data[PrintData.printPos].idTab);
-                    PrintData.totalDebtor += tab.kind == (int)Def.TabKind.SUPPLIER ? PrintData.data[PrintData.printPos].debtor : PrintData.data[PrintData.printPos].creditor;
-                    PrintData.totalCreditor += tab.kind == (int)Def.TabKind.SUPPLIER ? PrintData.data[PrintData.printPos].creditor : PrintData.data[PrintData.printPos].debtor;
+                    PrintData.totalDebtor += tab.kind == (int)ElnoZoDatasetMgr.Tab.TabKind.TAB_KIND_ACCOUNTS_PAYABLE ? PrintData.data[PrintData.printPos].debtor : PrintData.data[PrintData.printPos].creditor;
+                    PrintData.totalCreditor += tab.kind == (int)ElnoZoDatasetMgr.Tab.TabKind.TAB_KIND_ACCOUNTS_PAYABLE ? PrintData.data[PrintData.printPos].creditor : PrintData.data[PrintData.printPos].debtor;
 
                     PrintData.printPos++;
                 }
@@ -632,7 +632,7 @@ namespace ElnoZo
                 // 金額 印字
                 TabData tab;
                 dataset.tab.getById(out errorMessage, out errorMessageDetail, out tab, PrintData.data[PrintData.printPos].idTab);
-                decimal money = tab.kind == (int)Def.TabKind.SUPPLIER ? PrintData.data[PrintData.printPos].debtor : PrintData.data[PrintData.printPos].creditor;
+                decimal money = tab.kind == (int)ElnoZoDatasetMgr.Tab.TabKind.TAB_KIND_ACCOUNTS_PAYABLE ? PrintData.data[PrintData.printPos].debtor : PrintData.data[PrintData.printPos].creditor;
 
                 // Added for every row, including zero amounts, because the amount cell is always
                 // drawn.
@@ -704,7 +704,7 @@ namespace ElnoZo
                     // 増減を算出 印字はしない
                     TabData tab;
                     dataset.tab.getById(out errorMessage, out errorMessageDetail, out tab, PrintData.data[PrintData.printPos].idTab);
-                    PrintData.totalDebtor += tab.kind == (int)Def.TabKind.SUPPLIER ? PrintData.data[PrintData.printPos].debtor : PrintData.data[PrintData.printPos].creditor;
+                    PrintData.totalDebtor += tab.kind == (int)ElnoZoDatasetMgr.Tab.TabKind.TAB_KIND_ACCOUNTS_PAYABLE ? PrintData.data[PrintData.printPos].debtor : PrintData.data[PrintData.printPos].creditor;
 
                     PrintData.printPos++;
                 }

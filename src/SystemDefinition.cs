@@ -118,28 +118,4 @@ namespace ElnoZo
         public const string CR_ATPAYABLE = "買掛金元帳の摘要を登録・編集";
         public const string CR_MONTH = "月";
     }
-
-    /// <summary>
-    /// 印刷で使う定義
-    /// </summary>
-    internal class Def
-    {
-        //帳簿の種類
-        public enum TabKind
-        {
-            CASH = 0,       //現金
-            SP_CASH = 1,    //小口現金
-            BANK = 2,       //預金
-            CUSTOMER = 3,   //売掛
-            SUPPLIER = 4,   //買掛
-        }
-
-        //端数計算方法
-        public enum RoundingOffType
-        {
-            ROUND_DOWN = 0,     //切捨て
-            ROUND_UP = 1,       //切上げ
-            ROUND_HALF_UP = 2,  //四捨五入
-        }
-    }
 }
