@@ -273,6 +273,7 @@ namespace ElnoZo
             string resultStr,currentState;
             uint id;
             AccountTitleData data;
+            if (DGV.CurrentRow == null) return;     // 一覧が空
             uint departure1 = uint.Parse(this.DGV.CurrentRow.Index.ToString());
 
             # region 情報を取得
@@ -289,6 +290,7 @@ namespace ElnoZo
                 DGV.CurrentCell = DGV["No", (int)departure1];
             }
             form.Close();
+            form.Dispose();
         }
 
         private void Btn_add_Click(object sender, EventArgs e)
@@ -318,6 +320,7 @@ namespace ElnoZo
                     DGV.CurrentCell = DGV["No", (int)departure2];
             }
             form.Close();
+            form.Dispose();
         }
 
         private void Btn_edit_Click(object sender, EventArgs e)
@@ -327,6 +330,8 @@ namespace ElnoZo
             string resultStr, currentState;
             uint id;
             AccountTitleData data;
+
+            if (DGV.CurrentRow == null) return;     // 一覧が空
 
             # region 情報を取得
             uint departure3 = uint.Parse(this.DGV.CurrentRow.Index.ToString());
@@ -344,6 +349,7 @@ namespace ElnoZo
                 DGV.CurrentCell = DGV["No", (int)departure3];
             }
             form.Close();
+            form.Dispose();
         }
 
         // タブの状態により、ステータスを分ける
@@ -373,6 +379,7 @@ namespace ElnoZo
 
         private void Btn_delete_Click(object sender, EventArgs e)
         {
+            if (DGV.CurrentRow == null) return;     // 一覧が空
             DialogResult result = MessageBox.Show("科目を削除します。\n宜しいですか？", "確認", MessageBoxButtons.OKCancel);
 
             // OKを選択したら、下を実行
@@ -421,6 +428,7 @@ namespace ElnoZo
             uint id1 = 0, id2 = 0;
             // 移動する位置(-1)
             uint departure4 = 0;
+            if (DGV.CurrentRow == null) return;     // 一覧が空
 
             departure4 = uint.Parse(this.DGV.CurrentRow.Index.ToString()) - 1;
 
@@ -440,6 +448,7 @@ namespace ElnoZo
             uint id1 = 0, id2 = 0;
             // 移動する位置(+1)と現在の行に飛ぶ時に使う、変更前の行
             uint departure5 = 0, destinationRow = 0;
+            if (DGV.CurrentRow == null) return;     // 一覧が空
 
             int i = DGV.CurrentRow.Index;
             destinationRow = uint.Parse(i.ToString());
@@ -465,6 +474,7 @@ namespace ElnoZo
             bool f1, f2, f3, f4, f5;
 
             // 選択している行を記憶
+            if (DGV.CurrentRow == null) return;     // 一覧が空
             uint selectedRowIndex = uint.Parse(this.DGV.CurrentRow.Index.ToString());
 
             // 科目データIDで検索

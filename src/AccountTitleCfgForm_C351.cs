@@ -505,11 +505,12 @@ namespace ElnoZo
 			for(uint i=0;i<accountTitleMgrRef.count;i++)
 			{
 				string errMsg,logMsg;
-				accountTitleMgrRef.getByOrder( out errMsg, out logMsg, out Data, state, i);
+				AccountTitleData other;   // Data は変更前の科目のまま残す
+				accountTitleMgrRef.getByOrder( out errMsg, out logMsg, out other, state, i);
 
 				if(MODE==1)
 				{
-					if(( AccountTitleName == Data.name )&&( this.id != Data.id))
+					if(( AccountTitleName == other.name )&&( this.id != other.id))
 					{
 						MessageBox.Show( "同じ名前の科目が存在します。\n別の科目名で登録して下さい");
 						NameTB.Text = Data.name;
@@ -519,7 +520,7 @@ namespace ElnoZo
 				}
 				else
 				{
-					if( AccountTitleName == Data.name )
+					if( AccountTitleName == other.name )
 					{
 						MessageBox.Show( "同じ名前の科目が存在します。\n別の科目名で登録して下さい");
 						NameTB.Focus();

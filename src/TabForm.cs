@@ -211,6 +211,7 @@ namespace ElnoZo
 					DISP();
 					tabForm.Close();
 				}
+				tabForm.Dispose();
 		}
 
 		//変更ボタンクリック
@@ -243,6 +244,7 @@ namespace ElnoZo
 				}
 
 				tabForm.Close();
+				tabForm.Dispose();
 		}
 
 		//削除ボタンクリック

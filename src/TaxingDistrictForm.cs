@@ -62,9 +62,11 @@ namespace ElnoZo
 				}
 			}
 			editForm.Close();
+			editForm.Dispose();
 		}
 		private void Btn_chg_Click(object sender, EventArgs e)
 		{
+			if (this.DGV.CurrentRow == null) return;	// 一覧が空
 			uint currentRowIndex = uint.Parse(this.DGV.CurrentRow.Index.ToString());
 			// Records are looked up by the hidden ID column, not by row position, because the
 			// manager's methods take IDs.
@@ -85,6 +87,7 @@ namespace ElnoZo
 				}
 			}
 			editForm.Close();
+			editForm.Dispose();
 		}
 		private void Btn_close_Click(object sender, EventArgs e)
 		{
@@ -111,6 +114,7 @@ namespace ElnoZo
 		}
 		private void Btn_up_Click(object sender, EventArgs e)
 		{
+			if (this.DGV.CurrentRow == null) return;	// 一覧が空
 			int num = this.DGV.CurrentRow.Index;
 			uint currentIndex = uint.Parse(num.ToString());
 			// When the current row is 0, this subtraction wraps to uint.MaxValue. It is only used
@@ -131,6 +135,7 @@ namespace ElnoZo
 		}
 		private void Btn_down_Click(object sender, EventArgs e)
 		{
+			if (this.DGV.CurrentRow == null) return;	// 一覧が空
 			int num = this.DGV.CurrentRow.Index;
 			uint.Parse(num.ToString());
 			uint num2 = uint.Parse(this.DGV.CurrentRow.Index.ToString()) + 1u;

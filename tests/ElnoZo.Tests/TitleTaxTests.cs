@@ -59,6 +59,19 @@ namespace ElnoZo.Tests
         }
 
         [Fact]
+        public void TitleButtons_DoNothingOnAnEmptyList()
+        {
+            using (AccountTitleCfgForm form = new AccountTitleCfgForm(new AccountTitleMgr(), new TransactionDataMgr()))
+            {
+                form.Show();
+                foreach (string button in new[] { "Btn_edit_Click", "Btn_abstractEdit_Click", "Btn_up_Click", "Btn_down_Click", "Btn_use_Click" })
+                {
+                    Helper.Call(form, button, null, EventArgs.Empty);
+                }
+            }
+        }
+
+        [Fact]
         public void TaxDialog_RefusesNoNameAndARateThatIsNoNumber()
         {
             using (TaxingDistrictForm_C301 add = new TaxingDistrictForm_C301(default(TaxingDistrictData), 0))
