@@ -486,9 +486,12 @@ namespace ElnoZo
                     height = font.GetHeight(e.Graphics);
                     rect = new RectangleF(bodyLeft, ((bodyTop + bodyHeight) / 2) - height, bodyWidth, height);
                     sf.Alignment = StringAlignment.Center;
-                    e.Graphics.DrawString("体 験 版", font, new SolidBrush(Color.Gray), rect, sf);
+                    e.Graphics.DrawString("体 験 版", font, Brushes.Gray, rect, sf);
                 }
             }
+            pen.Dispose();
+            fonts.Dispose();
+            sf.Dispose();
 
             // The return value feeds HasMorePages: false stops printing after the last page.
             if (currentPageNumber == totalPageNumber)

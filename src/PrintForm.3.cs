@@ -227,7 +227,11 @@ namespace ElnoZo
 			lineHeight = trial_font.GetHeight(e.Graphics);
 			r = new RectangleF( 0 , 128-lineHeight, 182 , lineHeight );
 			format.Alignment = StringAlignment.Center;
-			e.Graphics.DrawString("体 験 版", trial_font, new SolidBrush(Color.Gray), r, format );
+			e.Graphics.DrawString("体 験 版", trial_font, Brushes.Gray, r, format );
+			trial_font.Dispose();
+			font.Dispose();
+			brush.Dispose();
+			format.Dispose();
 
 			//次ページがなければ印刷を終了する。
 			if( currentPage == totalPage ) return false;
@@ -452,7 +456,11 @@ namespace ElnoZo
 			lineHeight = trial_font.GetHeight(e.Graphics);
 			r = new RectangleF( 0 , 128-lineHeight, 182 , lineHeight );
 			format.Alignment = StringAlignment.Center;
-			e.Graphics.DrawString("体 験 版", trial_font, new SolidBrush(Color.Gray), r, format );
+			e.Graphics.DrawString("体 験 版", trial_font, Brushes.Gray, r, format );
+			trial_font.Dispose();
+			font.Dispose();
+			brush.Dispose();
+			format.Dispose();
 
 			//次ページがなければ印刷を終了する。
 			if( currentPage == totalPage ) return false;

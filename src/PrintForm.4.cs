@@ -425,7 +425,12 @@ namespace ElnoZo
             // minus the font height.
             Rectangle = new RectangleF(frame_Left, (frame_Top + frame_Height) / 2 - height, frame_W, height);
             stringFormat.Alignment = StringAlignment.Center;
-            e.Graphics.DrawString("体 験 版", ftest, new SolidBrush(Color.Gray), Rectangle, stringFormat);
+            e.Graphics.DrawString("体 験 版", ftest, Brushes.Gray, Rectangle, stringFormat);
+            ftest.Dispose();
+            pen.Dispose();
+            font.Dispose();
+            brush.Dispose();
+            stringFormat.Dispose();
 
             // ここまで印字
             if (currentPage == totalPages)
@@ -686,7 +691,11 @@ namespace ElnoZo
             // Fixed position for the form: centred across 182 mm, with its bottom at 128 mm.
             Rectangle = new RectangleF(0, 128 - height, 182, height);
             stringFormat.Alignment = StringAlignment.Center;
-            e.Graphics.DrawString("体 験 版", ftest, new SolidBrush(Color.Gray), Rectangle, stringFormat);
+            e.Graphics.DrawString("体 験 版", ftest, Brushes.Gray, Rectangle, stringFormat);
+            ftest.Dispose();
+            font.Dispose();
+            brush.Dispose();
+            stringFormat.Dispose();
 
             // ここまで印字
             if (currentPage == totalPages)

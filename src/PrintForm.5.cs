@@ -297,7 +297,9 @@ public partial class PrintForm : Form {
 		// Centres the watermark vertically on a landscape A4 page, 297 by 210 mm.
 		rectangle = new RectangleF(0, 210/2-height, 297, height);
 		strFormat.Alignment = StringAlignment.Center;
-		e.Graphics.DrawString("体 験 版", watertextFont, new SolidBrush(Color.Gray), rectangle, strFormat);
+		e.Graphics.DrawString("体 験 版", watertextFont, Brushes.Gray, rectangle, strFormat);
+		foreach (IDisposable drawing in new IDisposable[] { watertextFont, noteDivPen, boldFont5, boldFont3_5, boldFont4, boldFont3_31, boldFont3_32, normalFont, textBrush, hatchBrush, strFormat })
+			drawing.Dispose();
 		
 		// Returning false ends the print job once the last credit or debit page is drawn;
 		// otherwise the page counter advances for the next PrintPage call.
@@ -489,7 +491,9 @@ public partial class PrintForm : Form {
 		height = watertextFont.GetHeight(e.Graphics);
 		rectangle = new RectangleF(0, 210/2-height, 297, height);
 		strFormat.Alignment = StringAlignment.Center;
-		e.Graphics.DrawString("体 験 版", watertextFont, new SolidBrush(Color.Gray), rectangle, strFormat);
+		e.Graphics.DrawString("体 験 版", watertextFont, Brushes.Gray, rectangle, strFormat);
+		foreach (IDisposable drawing in new IDisposable[] { watertextFont, boldPen, divPen, boldFont5, boldFont3, boldFont4, normalFont3_2, boldFont3_3, textBrush, textBrush2, hatchBrush, strFormat })
+			drawing.Dispose();
 		
 		// printPage is advanced on every page regardless of how many ledgers were printed, so it
 		// tracks nowPageNum and stops on the last page.

@@ -131,6 +131,15 @@ namespace ElnoZo
                         break;
                 }
             }
+
+            /// <summary>
+            /// Each page makes its own set; the page releases it when it is drawn.
+            /// </summary>
+            public void Dispose()
+            {
+                foreach (Font font in new Font[] { title, page, tabName, tabMemo, companyName, col, col_Small, money, date, accountTitle, accountTitleTabKind, accountTitleTabName, memo, freeMemo, tax })
+                    font.Dispose();
+            }
         }
 
         /// <summary>

@@ -467,7 +467,7 @@ namespace ElnoZo
                                     row.totalMonth[i + tmpTabData.payMonth] = CompLib.StrConv.toCommaMoney((val * (row.tabData.kind == 4 ? -1 : 1)).ToString());
                                 }
 
-                                //kind == 3 の行は既存の kind == 3 の行の後ろに挿入する
+                                //kind == 3 の行は既存の kind == 3 の行の後ろ（無ければ先頭）に挿入する
                                 if (row.tabData.kind == 3)
                                 {
                                     for (idx = PrintData.dataDebtCredit.Count - 1; idx >= 0; idx--)
@@ -480,7 +480,7 @@ namespace ElnoZo
                                     }
                                     if (idx == -1)
                                     {
-                                        PrintData.dataDebtCredit.Add(row);
+                                        PrintData.dataDebtCredit.Insert(0, row);
                                     }
                                 }
                                 else

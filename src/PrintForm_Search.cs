@@ -378,7 +378,12 @@ namespace ElnoZo
 			height = font.GetHeight(e.Graphics);
 			layoutRectangle = new System.Drawing.RectangleF(num6, (num5 + num7) / 2f - height, num8, height);
 			stringFormat.Alignment = System.Drawing.StringAlignment.Center;
-			e.Graphics.DrawString("体 験 版", font, new System.Drawing.SolidBrush(System.Drawing.Color.Gray), layoutRectangle, stringFormat);
+			e.Graphics.DrawString("体 験 版", font, System.Drawing.Brushes.Gray, layoutRectangle, stringFormat);
+			font.Dispose();
+			pen.Dispose();
+			brush.Dispose();
+			stringFormat.Dispose();
+			printFontSet.Dispose();
 			// Stops after the last page whatever the odd/even setting is.
 			if (num26 == i)
 			{
@@ -437,7 +442,7 @@ namespace ElnoZo
 			e.Graphics.FillRectangle(brush, x + radius, y + height - radius, width - radius * 2f, radius);
 			e.Graphics.FillRectangle(brush, x, y + radius, radius, height - radius * 2f);
 			e.Graphics.FillRectangle(brush, x + width - radius, y + radius, radius, height - radius * 2f);
-			e.Graphics.FillRectangle(brush, x + radius, y + radius, width - radius, height - radius);
+			e.Graphics.FillRectangle(brush, x + radius, y + radius, width - radius * 2f, height - radius * 2f);
 			e.Graphics.FillEllipse(brush, x, y, radius * 2f, radius * 2f);
 			e.Graphics.FillEllipse(brush, x + width - radius * 2f, y, radius * 2f, radius * 2f);
 			e.Graphics.FillEllipse(brush, x + width - radius * 2f, y + height - radius * 2f, radius * 2f, radius * 2f);
@@ -465,6 +470,8 @@ namespace ElnoZo
 				System.Drawing.RectangleF layoutRectangle = new System.Drawing.RectangleF(xPos - (float)i * boxWidth, yPos, boxWidth, height);
 				e.Graphics.DrawString(s, font, brush, layoutRectangle, stringFormat);
 			}
+			brush.Dispose();
+			stringFormat.Dispose();
 		}
 		protected override void Dispose(bool disposing)
 		{
