@@ -281,7 +281,7 @@ namespace ElnoZo
             accountTitleMgrRef.getById(out resultStr, out currentState, out data, id);
             #endregion
 
-            AccountTitleCfgForm_C301 form = new AccountTitleCfgForm_C301(data,data.name);
+            AccountTitleAbstractForm form = new AccountTitleAbstractForm(data,data.name);
             select = (int)form.ShowDialog(this);
             if(select==(int)DialogResult.OK){
                 accountTitleMgrRef.setMemoList(out resultStr, out currentState, id, form.AccountTitleMemoList);
@@ -307,7 +307,7 @@ namespace ElnoZo
                 departure2 = uint.Parse(this.DGV.CurrentRow.Index.ToString());
             }
 
-            AccountTitleCfgForm_C351 form = new AccountTitleCfgForm_C351(data, 0, state, accountTitleMgrRef, id);
+            AccountTitleEditForm form = new AccountTitleEditForm(data, 0, state, accountTitleMgrRef, id);
             select = (int)form.ShowDialog(this);
             if (select == (int)DialogResult.OK)
             {
@@ -339,7 +339,7 @@ namespace ElnoZo
             accountTitleMgrRef.getById(out resultStr, out currentState, out data, id);
             #endregion
 
-            AccountTitleCfgForm_C351 form = new AccountTitleCfgForm_C351(data, 1, state, accountTitleMgrRef, id);
+            AccountTitleEditForm form = new AccountTitleEditForm(data, 1, state, accountTitleMgrRef, id);
             select = (int)form.ShowDialog(this);
             if (select == (int)DialogResult.OK)
             {

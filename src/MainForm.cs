@@ -440,7 +440,7 @@ namespace ElnoZo
                 dataset.accountTitle.getByOrder(out errMsg, out logMsg, out accountTitle, 0, i);
                 names[i] = accountTitle.name;
             }
-            MainForm_C301 form = new MainForm_C301();
+            SearchForm form = new SearchForm();
             DateTime start = new DateTime(company.year, company.month, 1);
             form.init(names, company.nameFreeItem, start, start.AddYears(1).AddDays(-1));
             if (form.ShowDialog(this) == DialogResult.OK)
@@ -452,7 +452,7 @@ namespace ElnoZo
         /// <summary>
         /// 検索ダイアログの条件で検索し、結果を表示する
         /// </summary>
-        internal void search(MainForm_C301 form)
+        internal void search(SearchForm form)
         {
             string errMsg, logMsg;
             AccountTitleData accountTitle;
@@ -483,7 +483,7 @@ namespace ElnoZo
         private void menu_InitialBalance_Click(object sender, EventArgs e)
         {
             TabData tab = getSelectTab();
-            MainForm_C351 form = new MainForm_C351(tab);
+            InitialBalanceForm form = new InitialBalanceForm(tab);
             if (form.ShowDialog(this) == DialogResult.OK)
             {
                 string errMsg, logMsg;

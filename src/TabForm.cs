@@ -201,7 +201,7 @@ namespace ElnoZo
 				string id;
 				string order;
 
-				TabForm_C301 tabForm = new TabForm_C301( state, tabMgrRef );
+				TabEditForm tabForm = new TabEditForm( state, tabMgrRef );
 				DialogResult = (int)tabForm.ShowDialog( this );
 
 				// 1 is DialogResult.OK.
@@ -231,7 +231,7 @@ namespace ElnoZo
 				
 				tabMgrRef.getById( out order, out tmpId, out tabDataTmp, id );
 
-				TabForm_C301 tabForm = new TabForm_C301( tabDataTmp, 1, state, tabMgrRef );
+				TabEditForm tabForm = new TabEditForm( tabDataTmp, 1, state, tabMgrRef );
 
 				DialogResult = (int)tabForm.ShowDialog( this );
 

@@ -22,7 +22,7 @@ namespace ElnoZo
 		private System.Windows.Forms.Button Btn_add;
 		private System.Data.DataSet DGV_DATA = new System.Data.DataSet();
 		/// <summary>
-		/// NewDataSet must run before DISP, because DISP fills the "TD_C301" table that NewDataSet
+		/// NewDataSet must run before DISP, because DISP fills the "TaxingDistrictCfg" table that NewDataSet
 		/// creates.
 		/// </summary>
 		public TaxingDistrictForm(TaxingDistrictMgr tax, TransactionDataMgr tran)
@@ -48,7 +48,7 @@ namespace ElnoZo
 			string text2;
 			// A new entry starts from default data with mode 0. The change handler passes the
 			// loaded record with mode 1.
-			TaxingDistrictForm_C301 editForm = new TaxingDistrictForm_C301(taxingDistrictData, 0);
+			TaxingDistrictEditForm editForm = new TaxingDistrictEditForm(taxingDistrictData, 0);
 			System.Windows.Forms.DialogResult dialogResult = editForm.ShowDialog(this);
 			if (dialogResult == System.Windows.Forms.DialogResult.OK)
 			{
@@ -75,7 +75,7 @@ namespace ElnoZo
 			string text2;
 			TaxingDistrictData taxingDistrictData;
 			this.taxingDistrictMgrRef.getById(out text, out text2, out taxingDistrictData, id);
-			TaxingDistrictForm_C301 editForm = new TaxingDistrictForm_C301(taxingDistrictData, 1);
+			TaxingDistrictEditForm editForm = new TaxingDistrictEditForm(taxingDistrictData, 1);
 			System.Windows.Forms.DialogResult dialogResult = editForm.ShowDialog(this);
 			if (dialogResult == System.Windows.Forms.DialogResult.OK)
 			{
@@ -300,15 +300,15 @@ namespace ElnoZo
 		/// </summary>
 		private void NewDataSet()
 		{
-			this.DGV_DATA.Tables.Add("TD_C301");
-			this.DGV_DATA.Tables["TD_C301"].Columns.Add("NO");
-			this.DGV_DATA.Tables["TD_C301"].Columns.Add("名称");
-			this.DGV_DATA.Tables["TD_C301"].Columns.Add("短縮ID");
-			this.DGV_DATA.Tables["TD_C301"].Columns.Add("税率");
-			this.DGV_DATA.Tables["TD_C301"].Columns.Add("端数計算方法");
-			this.DGV_DATA.Tables["TD_C301"].Columns.Add("課税区分データＩＤ");
+			this.DGV_DATA.Tables.Add("TaxingDistrictCfg");
+			this.DGV_DATA.Tables["TaxingDistrictCfg"].Columns.Add("NO");
+			this.DGV_DATA.Tables["TaxingDistrictCfg"].Columns.Add("名称");
+			this.DGV_DATA.Tables["TaxingDistrictCfg"].Columns.Add("短縮ID");
+			this.DGV_DATA.Tables["TaxingDistrictCfg"].Columns.Add("税率");
+			this.DGV_DATA.Tables["TaxingDistrictCfg"].Columns.Add("端数計算方法");
+			this.DGV_DATA.Tables["TaxingDistrictCfg"].Columns.Add("課税区分データＩＤ");
 			this.DGV.DataSource = this.DGV_DATA;
-			this.DGV.DataMember = "TD_C301";
+			this.DGV.DataMember = "TaxingDistrictCfg";
 			this.DGV.Columns["NO"].Width = 40;
 			this.DGV.Columns["名称"].Width = 150;
 			this.DGV.Columns["短縮ID"].Width = 150;
@@ -331,10 +331,10 @@ namespace ElnoZo
 			string text;
 			string text2;
 			string value = "";
-			this.DGV_DATA.Tables["TD_C301"].Rows.Clear();
+			this.DGV_DATA.Tables["TaxingDistrictCfg"].Rows.Clear();
 			while (num < this.taxingDistrictMgrRef.count)
 			{
-				System.Data.DataRow dataRow = this.DGV_DATA.Tables["TD_C301"].NewRow();
+				System.Data.DataRow dataRow = this.DGV_DATA.Tables["TaxingDistrictCfg"].NewRow();
 				TaxingDistrictData taxingDistrictData;
 				this.taxingDistrictMgrRef.getByOrder(out text, out text2, out taxingDistrictData, num);
 				uint num2 = num + 1u;
@@ -358,7 +358,7 @@ namespace ElnoZo
 				// The columns were added without a type, so they hold strings. That is why the
 				// handlers cast the ID cell to string and parse it.
 				dataRow["課税区分データＩＤ"] = taxingDistrictData.id;
-				this.DGV_DATA.Tables["TD_C301"].Rows.Add(dataRow);
+				this.DGV_DATA.Tables["TaxingDistrictCfg"].Rows.Add(dataRow);
 				num += 1u;
 			}
 		}

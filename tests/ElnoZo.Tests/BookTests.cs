@@ -4,7 +4,7 @@ using Xunit;
 namespace ElnoZo.Tests
 {
     /// <summary>
-    /// Books (TabForm with TabForm_C301) and the opening balance (MainForm_C351).
+    /// Books (TabForm with TabEditForm) and the opening balance (InitialBalanceForm).
     /// </summary>
     public class BookTests
     {
@@ -16,7 +16,7 @@ namespace ElnoZo.Tests
             TabMgr tabs = new TabMgr();
             tabs.add(out e, out l, 0, "現金出納帳", 0m, "", 0, 0, 0);
             tabs.add(out e, out l, 2, "普通預金", 0m, "", 0, 0, 0);
-            using (TabForm_C301 add = new TabForm_C301(2, tabs))
+            using (TabEditForm add = new TabEditForm(2, tabs))
             {
                 Assert.NotEqual("", add.inputCheck());
                 Helper.Find<TextBox>(add, "texBox_Name").Text = "現金出納帳";
@@ -28,7 +28,7 @@ namespace ElnoZo.Tests
             }
             TabData bank;
             tabs.getById(out e, out l, out bank, 1);
-            using (TabForm_C301 change = new TabForm_C301(bank, 1, 2, tabs))
+            using (TabEditForm change = new TabEditForm(bank, 1, 2, tabs))
             {
                 // A book keeps its own name when changed.
                 Assert.Equal("", change.inputCheck());
@@ -40,7 +40,7 @@ namespace ElnoZo.Tests
         public void PayablesBook_CutoffAndPaymentAsTabFormShowsThem()
         {
             TabMgr tabs = new TabMgr();
-            using (TabForm_C301 add = new TabForm_C301(4, tabs))
+            using (TabEditForm add = new TabEditForm(4, tabs))
             {
                 Helper.Find<TextBox>(add, "texBox_Name").Text = "A商店";
                 Helper.Find<TextBox>(add, "texBox_InitialBalance").Text = "5,000";
@@ -89,7 +89,7 @@ namespace ElnoZo.Tests
             {
                 TabData cash;
                 data.tab.getById(out e, out l, out cash, 0);
-                using (MainForm_C351 form = new MainForm_C351(cash))
+                using (InitialBalanceForm form = new InitialBalanceForm(cash))
                 {
                     Helper.Find<TextBox>(form, "textBox").Text = "20,000";
                     // As the main window's 期首残高変更 does on OK.

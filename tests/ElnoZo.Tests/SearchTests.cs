@@ -4,7 +4,7 @@ using Xunit;
 namespace ElnoZo.Tests
 {
     /// <summary>
-    /// 検索: MainForm_C301's conditions, getSearchData, and the result in the main window.
+    /// 検索: SearchForm's conditions, getSearchData, and the result in the main window.
     /// </summary>
     public class SearchTests
     {
@@ -19,7 +19,7 @@ namespace ElnoZo.Tests
             Helper.Add(data, 1, 20240520, "雑収入", 200m, 0m, "りんご箱");
             Helper.Add(data, 0, 20240610, "通信費", 0m, 300m, "電話");
             using (TestMainForm main = Helper.OpenMain(data))
-            using (MainForm_C301 form = new MainForm_C301())
+            using (SearchForm form = new SearchForm())
             {
                 form.init(new[] { "売上", "仕入" }, "伝票番号", new System.DateTime(2024, 4, 1), new System.DateTime(2025, 3, 31));
                 Helper.Find<CheckBox>(form, "chkBox_AllTab").Checked = true;

@@ -6,7 +6,7 @@ namespace ElnoZo.Tests
 {
     /// <summary>
     /// Account titles (AccountTitleCfgForm) and tax categories (TaxingDistrictForm with
-    /// TaxingDistrictForm_C301).
+    /// TaxingDistrictEditForm).
     /// </summary>
     public class TitleTaxTests
     {
@@ -24,7 +24,7 @@ namespace ElnoZo.Tests
             uint id = Helper.TitleId(data, "売上");
             AccountTitleData title;
             data.accountTitle.getById(out e, out l, out title, id);
-            using (AccountTitleCfgForm_C301 memo = new AccountTitleCfgForm_C301(title, title.name))
+            using (AccountTitleAbstractForm memo = new AccountTitleAbstractForm(title, title.name))
             {
                 DataGridView grid = Helper.Find<DataGridView>(memo, "DGV");
                 grid["摘要", 0].Value = "りんご";
@@ -74,7 +74,7 @@ namespace ElnoZo.Tests
         [Fact]
         public void TaxDialog_RefusesNoNameAndARateThatIsNoNumber()
         {
-            using (TaxingDistrictForm_C301 add = new TaxingDistrictForm_C301(default(TaxingDistrictData), 0))
+            using (TaxingDistrictEditForm add = new TaxingDistrictEditForm(default(TaxingDistrictData), 0))
             {
                 Assert.NotEqual("", add.inputCheck());
                 Helper.Find<TextBox>(add, "texBox_Name").Text = "課税";
@@ -87,7 +87,7 @@ namespace ElnoZo.Tests
                 Assert.Equal(2, add.TaxingDistrinctRounding);
             }
             TaxingDistrictData data = new TaxingDistrictData { name = "軽減", keyword = "k", rate = 8m, roundingOff = 1 };
-            using (TaxingDistrictForm_C301 change = new TaxingDistrictForm_C301(data, 1))
+            using (TaxingDistrictEditForm change = new TaxingDistrictEditForm(data, 1))
             {
                 Assert.Equal("軽減", change.TaxingDistrictName);
                 Assert.Equal(8m, change.TaxingDistrinctTax);

@@ -1,6 +1,6 @@
 namespace ElnoZo
 {
-    partial class TaxingDistrictForm_C301
+    partial class TaxingDistrictEditForm
     {
         private System.ComponentModel.IContainer components = null;
 
@@ -15,7 +15,7 @@ namespace ElnoZo
 
         private void InitializeComponent()
         {
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(TaxingDistrictForm_C301));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(TaxingDistrictEditForm));
             this.Lb1 = new System.Windows.Forms.Label();
             this.Lb2 = new System.Windows.Forms.Label();
             this.Lb3 = new System.Windows.Forms.Label();
@@ -125,7 +125,7 @@ namespace ElnoZo
             this.Btn_cancel.UseVisualStyleBackColor = true;
             this.Btn_cancel.Click += new System.EventHandler(this.Btn_cancel_Click);
             // 
-            // TaxingDistrictForm_C301
+            // TaxingDistrictEditForm
             // 
             this.AcceptButton = this.Btn_edit;
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
@@ -147,7 +147,7 @@ namespace ElnoZo
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.MaximizeBox = false;
             this.MinimizeBox = false;
-            this.Name = "TaxingDistrictForm_C301";
+            this.Name = "TaxingDistrictEditForm";
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "課税区分の追加";

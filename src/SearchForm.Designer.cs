@@ -2,7 +2,7 @@ using System;
 
 namespace ElnoZo
 {
-    partial class MainForm_C301
+    partial class SearchForm
     {
         /// <summary>
         /// 必要なデザイナー変数です。
@@ -30,7 +30,7 @@ namespace ElnoZo
         /// </summary>
         private void InitializeComponent()
         {
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(MainForm_C301));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(SearchForm));
             this.Btn_ok = new System.Windows.Forms.Button();
             this.Btn_cancel = new System.Windows.Forms.Button();
             this.chkBox_AllTab = new System.Windows.Forms.CheckBox();
@@ -323,7 +323,7 @@ namespace ElnoZo
             this.chkBox_SearchInputDate.UseVisualStyleBackColor = true;
             this.chkBox_SearchInputDate.CheckedChanged += new System.EventHandler(this.Check6_CheckedChanged);
             // 
-            // MainForm_C301
+            // SearchForm
             // 
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.ClientSize = new System.Drawing.Size(464, 518);
@@ -342,7 +342,7 @@ namespace ElnoZo
             this.MaximumSize = new System.Drawing.Size(470, 550);
             this.MinimizeBox = false;
             this.MinimumSize = new System.Drawing.Size(470, 550);
-            this.Name = "MainForm_C301";
+            this.Name = "SearchForm";
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "絞込み";

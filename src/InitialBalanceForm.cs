@@ -5,7 +5,7 @@ using CompLib;
 
 namespace ElnoZo
 {
-    public partial class MainForm_C351 : Form
+    public partial class InitialBalanceForm : Form
     {
         private TabData Data;
         /// <summary>
@@ -17,7 +17,7 @@ namespace ElnoZo
         /// <summary>
         /// Constructor
         /// </summary>
-        public MainForm_C351(TabData d)
+        public InitialBalanceForm(TabData d)
         {
             InitializeComponent();
             // The form only reads Data to fill the field. The new value goes back to the caller

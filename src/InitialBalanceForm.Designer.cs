@@ -1,6 +1,6 @@
 namespace ElnoZo
 {
-    partial class MainForm_C351
+    partial class InitialBalanceForm
     {
         private System.ComponentModel.IContainer components = null;
 
@@ -15,7 +15,7 @@ namespace ElnoZo
 
         private void InitializeComponent()
         {
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(MainForm_C351));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(InitialBalanceForm));
             this.Lb1 = new System.Windows.Forms.Label();
             this.textBox = new System.Windows.Forms.TextBox();
             this.Btn_cancel = new System.Windows.Forms.Button();
@@ -71,7 +71,7 @@ namespace ElnoZo
             this.Btn_change.UseVisualStyleBackColor = true;
             this.Btn_change.Click += new System.EventHandler(this.Btn_change_Click);
             // 
-            // MainForm_C351
+            // InitialBalanceForm
             // 
             this.AcceptButton = this.Btn_change;
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
@@ -86,7 +86,7 @@ namespace ElnoZo
             this.MaximumSize = new System.Drawing.Size(300, 157);
             this.MinimizeBox = false;
             this.MinimumSize = new System.Drawing.Size(300, 157);
-            this.Name = "MainForm_C351";
+            this.Name = "InitialBalanceForm";
             this.ShowInTaskbar = false;
             this.SizeGripStyle = System.Windows.Forms.SizeGripStyle.Hide;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 
 namespace ElnoZo
 {
-    public partial class MainForm_C301:Form
+    public partial class SearchForm:Form
     {
         // ダイヤログ終了時、入力データを返す変数とプロパティ
         public bool allTab{        //全部のタブから絞り込む;
@@ -60,7 +60,7 @@ namespace ElnoZo
             // 3 gives 20010203.
             return data.Year * 10000 + data.Month * 100 + data.Day;
         }
-        public MainForm_C301()
+        public SearchForm()
         {
             InitializeComponent();
         }

@@ -1,6 +1,6 @@
 namespace ElnoZo
 {
-    partial class TabForm_C301
+    partial class TabEditForm
     {
         private System.ComponentModel.IContainer components = null;
 
@@ -15,7 +15,7 @@ namespace ElnoZo
 
         private void InitializeComponent()
         {
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(TabForm_C301));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(TabEditForm));
             this.Lb1 = new System.Windows.Forms.Label();
             this.Lb2 = new System.Windows.Forms.Label();
             this.Lb3 = new System.Windows.Forms.Label();
@@ -219,7 +219,7 @@ namespace ElnoZo
             this.Btn_cancel.UseVisualStyleBackColor = true;
             this.Btn_cancel.Click += new System.EventHandler(this.Btn_cancel_Click);
             // 
-            // TabForm_C301
+            // TabEditForm
             // 
             this.AcceptButton = this.Btn_edit;
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
@@ -243,7 +243,7 @@ namespace ElnoZo
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.MaximizeBox = false;
             this.MinimizeBox = false;
-            this.Name = "TabForm_C301";
+            this.Name = "TabEditForm";
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "帳簿の追加";

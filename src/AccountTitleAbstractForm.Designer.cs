@@ -3,7 +3,7 @@ using System.Windows.Forms;
 
 namespace ElnoZo
 {
-    public class AccountTitleCfgForm_C301 : System.Windows.Forms.Form
+    public class AccountTitleAbstractForm : System.Windows.Forms.Form
     {
         /// <summary>
         /// 必要なデザイナ変数です。
@@ -33,7 +33,7 @@ namespace ElnoZo
         {
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle1 = new System.Windows.Forms.DataGridViewCellStyle();
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle2 = new System.Windows.Forms.DataGridViewCellStyle();
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(AccountTitleCfgForm_C301));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(AccountTitleAbstractForm));
             this.label1 = new System.Windows.Forms.Label();
             this.splitVertical = new System.Windows.Forms.SplitContainer();
             this.splitSide = new System.Windows.Forms.SplitContainer();
@@ -201,7 +201,7 @@ namespace ElnoZo
             this.Btn_up.UseVisualStyleBackColor = true;
             this.Btn_up.Click += new System.EventHandler(this.Btn_up_Click);
             // 
-            // AccountTitleCfgForm_C301
+            // AccountTitleAbstractForm
             // 
             this.AcceptButton = this.Btn_change;
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
@@ -213,7 +213,7 @@ namespace ElnoZo
             this.MaximumSize = new System.Drawing.Size(530, 600);
             this.MinimizeBox = false;
             this.MinimumSize = new System.Drawing.Size(530, 600);
-            this.Name = "AccountTitleCfgForm_C301";
+            this.Name = "AccountTitleAbstractForm";
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "摘要編集";
@@ -243,7 +243,7 @@ namespace ElnoZo
         private System.Windows.Forms.DataGridViewTextBoxColumn 摘要;
 
 
-        public AccountTitleCfgForm_C301(AccountTitleData a, string accountTitleName)
+        public AccountTitleAbstractForm(AccountTitleData a, string accountTitleName)
         {
             InitializeComponent();
 

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 
 namespace ElnoZo
 {
-    public partial class TabForm_C301 : Form
+    public partial class TabEditForm : Form
     {
         private TabMgr tabMgrRef;
         private int state;      //帳簿の種類（締め日と支払・回収日は売掛=3 買掛=4 のみ）
@@ -17,7 +17,7 @@ namespace ElnoZo
         /// <summary>
         /// 帳簿の追加
         /// </summary>
-        public TabForm_C301(int s, TabMgr Tab)
+        public TabEditForm(int s, TabMgr Tab)
         {
             InitializeComponent();
             tabMgrRef = Tab;
@@ -34,7 +34,7 @@ namespace ElnoZo
         /// <summary>
         /// 帳簿の変更
         /// </summary>
-        public TabForm_C301(TabData d, int M, int s, TabMgr Tab)
+        public TabEditForm(TabData d, int M, int s, TabMgr Tab)
         {
             InitializeComponent();
             tabMgrRef = Tab;

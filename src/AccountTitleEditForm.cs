@@ -6,9 +6,9 @@ namespace ElnoZo
 	using System.Windows.Forms;
 
 	/// <summary>
-	/// AccountTitleCfgForm_C351 の概要の説明です。
+	/// AccountTitleEditForm の概要の説明です。
 	/// </summary>
-	public class AccountTitleCfgForm_C351 : System.Windows.Forms.Form
+	public class AccountTitleEditForm : System.Windows.Forms.Form
 	{
 		/// <summary> 
 		/// 必要なデザイナ変数です。
@@ -59,7 +59,7 @@ namespace ElnoZo
 		/// </summary>
 		private void InitializeComponent()
 		{
-			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(AccountTitleCfgForm_C351));
+			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(AccountTitleEditForm));
 			this.NameTB = new System.Windows.Forms.TextBox();
 			this.groupBox1 = new System.Windows.Forms.GroupBox();
 			this.groupBox2 = new System.Windows.Forms.GroupBox();
@@ -281,7 +281,7 @@ namespace ElnoZo
 			this.Btn_cancel.UseVisualStyleBackColor = true;
 			this.Btn_cancel.Click += new System.EventHandler(this.Btn_cancel_Click);
 			// 
-			// AccountTitleCfgForm_C351
+			// AccountTitleEditForm
 			// 
 			this.AcceptButton = this.Btn_edit;
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
@@ -298,7 +298,7 @@ namespace ElnoZo
 			this.MaximumSize = new System.Drawing.Size(470, 230);
 			this.MinimizeBox = false;
 			this.MinimumSize = new System.Drawing.Size(470, 230);
-			this.Name = "AccountTitleCfgForm_C351";
+			this.Name = "AccountTitleEditForm";
 			this.ShowInTaskbar = false;
 			this.SizeGripStyle = System.Windows.Forms.SizeGripStyle.Hide;
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
@@ -316,7 +316,7 @@ namespace ElnoZo
 		}
 		#endregion
 
-		public AccountTitleCfgForm_C351( AccountTitleData a, int M, int s, AccountTitleMgr am, uint ID)
+		public AccountTitleEditForm( AccountTitleData a, int M, int s, AccountTitleMgr am, uint ID)
 		{
 			//
 			// Windows フォーム デザイナ サポートに必要です。

@@ -6,9 +6,9 @@ namespace ElnoZo
     /// <summary>
     /// 課税区分の追加（mode 0）・変更（mode 1）
     /// </summary>
-    public partial class TaxingDistrictForm_C301 : Form
+    public partial class TaxingDistrictEditForm : Form
     {
-        public TaxingDistrictForm_C301(TaxingDistrictData data, int mode)
+        public TaxingDistrictEditForm(TaxingDistrictData data, int mode)
         {
             InitializeComponent();
             cmBox_Rounding.SelectedIndex = 0;
