@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
+using CompLib;
 
 namespace ElnoZo
 {
@@ -200,7 +201,7 @@ namespace ElnoZo
             int pos;
             int ret = listCheck(id, out pos);
             // An unknown id returns here, before pos (-1) could be used as an index.
-            if (ret == 3) return 3;
+            if (ret == (int)CommonDefine.ErrCode.notFound) return (int)CommonDefine.ErrCode.notFound;
 
             AccountTitleData orgData, tData;
             orgData = new AccountTitleData();
@@ -254,7 +255,7 @@ namespace ElnoZo
 
             int pos;
             int ret = listCheck(id, out pos);
-            if (ret == 3) return 3;
+            if (ret == (int)CommonDefine.ErrCode.notFound) return (int)CommonDefine.ErrCode.notFound;
 
             // Order, id, intendTab, tabKind and memoList are kept. Only the name, keyword, use
             // flags and areas are replaced.
@@ -299,7 +300,7 @@ namespace ElnoZo
 
             int pos;
             int ret = listCheck(id, out pos);
-            if (ret == 3) return 3;
+            if (ret == (int)CommonDefine.ErrCode.notFound) return (int)CommonDefine.ErrCode.notFound;
 
             data = listData[pos];
 
@@ -362,7 +363,7 @@ namespace ElnoZo
                 }
             }
 
-            return 3;
+            return (int)CommonDefine.ErrCode.notFound;
         }
 
         /// <summary>
@@ -383,7 +384,7 @@ namespace ElnoZo
                 }
             }
 
-            return 3;
+            return (int)CommonDefine.ErrCode.notFound;
         }
 
         //科目摘要設定
@@ -394,7 +395,7 @@ namespace ElnoZo
 
             int pos;
             int ret = listCheck(id, out pos);
-            if (ret == 3) return 3;
+            if (ret == (int)CommonDefine.ErrCode.notFound) return (int)CommonDefine.ErrCode.notFound;
 
             AccountTitleData wkData;
             wkData = new AccountTitleData();
@@ -420,10 +421,10 @@ namespace ElnoZo
             int pos_1, pos_2;
             int ret;
             ret = listCheck(id_1, out pos_1);
-            if (ret == 3) return 3;
+            if (ret == (int)CommonDefine.ErrCode.notFound) return (int)CommonDefine.ErrCode.notFound;
 
             ret = listCheck(id_2, out pos_2);
-            if (ret == 3) return 3;
+            if (ret == (int)CommonDefine.ErrCode.notFound) return (int)CommonDefine.ErrCode.notFound;
             
             AccountTitleData wkData_1, wkData_2;
             wkData_1 = new AccountTitleData();
@@ -531,7 +532,7 @@ namespace ElnoZo
             }
 
             ret_id = -1;
-            return 3;
+            return (int)CommonDefine.ErrCode.notFound;
         }
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Collections.Generic;
+using CompLib;
 namespace ElnoZo
 {
 	/// <summary>
@@ -100,13 +101,13 @@ namespace ElnoZo
 			errMsg = "";
 			logMsg = "";
 			int index;
-			int num = this.listCheck(id, out index);
+			int ret = this.listCheck(id, out index);
 			int result;
 			// A result of 3 means no tab has this ID, and 0 means success. The other methods use
 			// the same codes.
-			if (num == 3)
+			if (ret == (int)CommonDefine.ErrCode.notFound)
 			{
-				result = 3;
+				result = (int)CommonDefine.ErrCode.notFound;
 			}
 			else
 			{
@@ -123,9 +124,9 @@ namespace ElnoZo
 			TabData tabData = default(TabData);
 			int index;
 			int result;
-			if (this.listCheck(id, out index) == 3)
+			if (this.listCheck(id, out index) == (int)CommonDefine.ErrCode.notFound)
 			{
-				result = 3;
+				result = (int)CommonDefine.ErrCode.notFound;
 			}
 			else
 			{
@@ -149,15 +150,15 @@ namespace ElnoZo
 			errMsg = "";
 			logMsg = "";
 			data = default(TabData);
-			int num;
+			int pos;
 			int result;
-			if (this.listCheck(id, out num) == 3)
+			if (this.listCheck(id, out pos) == (int)CommonDefine.ErrCode.notFound)
 			{
-				result = 3;
+				result = (int)CommonDefine.ErrCode.notFound;
 			}
 			else
 			{
-				data = this.listData[num];
+				data = this.listData[pos];
 				result = 0;
 			}
 			return result;
@@ -168,10 +169,9 @@ namespace ElnoZo
 			logMsg = "";
 			data = default(TabData);
 			int result;
-			// Both sides are widened so that the uint position can be compared with the int count.
-			if ((ulong)pos >= (ulong)((long)this.listData.Count))
+			if (pos >= this.listData.Count)
 			{
-				result = 3;
+				result = (int)CommonDefine.ErrCode.notFound;
 			}
 			else
 			{
@@ -184,23 +184,23 @@ namespace ElnoZo
 		{
 			errMsg = "";
 			logMsg = "";
-			int num2;
-			int num3;
+			int pos_1;
+			int pos_2;
 			int result;
-			if (this.listCheck(id_1, out num2) == 3)
+			if (this.listCheck(id_1, out pos_1) == (int)CommonDefine.ErrCode.notFound)
 			{
-				result = 3;
+				result = (int)CommonDefine.ErrCode.notFound;
 			}
-			else if (this.listCheck(id_2, out num3) == 3)
+			else if (this.listCheck(id_2, out pos_2) == (int)CommonDefine.ErrCode.notFound)
 			{
-				result = 3;
+				result = (int)CommonDefine.ErrCode.notFound;
 			}
 			else
 			{
 				// Only the positions are swapped; each tab keeps its ID.
-				TabData tabData = this.listData[num3];
-				this.listData[num3] = this.listData[num2];
-				this.listData[num2] = tabData;
+				TabData tabData = this.listData[pos_2];
+				this.listData[pos_2] = this.listData[pos_1];
+				this.listData[pos_1] = tabData;
 				this.Change = true;
 				result = 0;
 			}
@@ -216,14 +216,13 @@ namespace ElnoZo
 			data = default(TabData);
 			for (int i = 0; i < (int)this.count; i++)
 			{
-				bool flag = this.listData[i].kind == 0;
-				if (flag)
+				if (this.listData[i].kind == (int)ElnoZoDatasetMgr.Tab.TabKind.TAB_KIND_CASH)
 				{
 					data = this.listData[i];
 					return 0;
 				}
 			}
-			return 3;
+			return (int)CommonDefine.ErrCode.notFound;
 		}
 		public int write(out string errMsg, out string logMsg, BinaryWriter writeFile)
 		{
@@ -244,16 +243,16 @@ namespace ElnoZo
 			errMsg = "";
 			logMsg = "";
 			this.idCount = readFile.ReadUInt32();
-			uint num = readFile.ReadUInt32();
-			uint num2 = 0u;
-			while ((ulong)num2 < (ulong)num)
+			uint count = readFile.ReadUInt32();
+			uint i = 0u;
+			while (i < count)
 			{
 				TabData item = default(TabData);
 				item.read(out errMsg, out logMsg, readFile, version);
 				// Tabs are appended to whatever the list already holds, and the change flag is
 				// left as it was.
 				this.listData.Add(item);
-				num2 += 1u;
+				i += 1u;
 			}
 			return 0;
 		}
@@ -272,7 +271,7 @@ namespace ElnoZo
 				}
 			}
 			ret_id = -1;
-			return 3;
+			return (int)CommonDefine.ErrCode.notFound;
 		}
 	}
 }

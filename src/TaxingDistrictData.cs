@@ -280,9 +280,9 @@ namespace ElnoZo
             logMsg = "";
 
             idCount = readFile.ReadUInt32();
-            uint num = readFile.ReadUInt32();
+            uint count = readFile.ReadUInt32();
 
-            for (int i = 0; i < (int)num; i++)
+            for (int i = 0; i < count; i++)
             {
                 TaxingDistrictData data = new TaxingDistrictData();
                 data.read(out errMsg, out logMsg, readFile, version);
@@ -297,7 +297,7 @@ namespace ElnoZo
         {
             for (int i = 0; i < count; i++)
             {
-                if (listData[i].id == (uint)id)
+                if (listData[i].id == id)
                 {
                     //指定IDと同じだった場合は、そのポジションを返す
                     ret_id = i;

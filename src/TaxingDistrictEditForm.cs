@@ -70,8 +70,8 @@ namespace ElnoZo
         public string TaxingDistrictName { get { return texBox_Name.Text; } }
         public string TaxingDistrictKeyWord { get { return texBox_KeyWord.Text; } }
         /// <summary>税率（%）</summary>
-        public decimal TaxingDistrinctTax { get { return decimal.Parse(texBox_Tax.Text); } }
+        public decimal TaxingDistrictTax { get { return decimal.Parse(texBox_Tax.Text); } }
         /// <summary>0: 切捨て、1: 切上げ、2: 四捨五入</summary>
-        public int TaxingDistrinctRounding { get { return cmBox_Rounding.SelectedIndex; } }
+        public int TaxingDistrictRounding { get { return cmBox_Rounding.SelectedIndex; } }
     }
 }

@@ -36,29 +36,29 @@ namespace ElnoZo
 		}
 		private void Btn_add_Click(object sender, EventArgs e)
 		{
-			uint num = 0u;
+			uint currentRowIndex = 0u;
 			// The current row is read only when the manager holds entries, since an empty grid has
 			// no current row.
 			if (this.taxingDistrictMgrRef.count != 0u)
 			{
-				num = uint.Parse(this.DGV.CurrentRow.Index.ToString());
+				currentRowIndex = uint.Parse(this.DGV.CurrentRow.Index.ToString());
 			}
 			TaxingDistrictData taxingDistrictData = default(TaxingDistrictData);
-			string text;
-			string text2;
+			string errMsg;
+			string logMsg;
 			// A new entry starts from default data with mode 0. The change handler passes the
 			// loaded record with mode 1.
 			TaxingDistrictEditForm editForm = new TaxingDistrictEditForm(taxingDistrictData, 0);
 			System.Windows.Forms.DialogResult dialogResult = editForm.ShowDialog(this);
 			if (dialogResult == System.Windows.Forms.DialogResult.OK)
 			{
-				this.taxingDistrictMgrRef.add(out text, out text2, editForm.TaxingDistrictName, editForm.TaxingDistrictKeyWord, editForm.TaxingDistrinctTax, editForm.TaxingDistrinctRounding);
+				this.taxingDistrictMgrRef.add(out errMsg, out logMsg, editForm.TaxingDistrictName, editForm.TaxingDistrictKeyWord, editForm.TaxingDistrictTax, editForm.TaxingDistrictRounding);
 				this.DISP();
-				if (num != 0u)
+				if (currentRowIndex != 0u)
 				{
 					// DISP clears and refills the table, so the saved row index is used to put the
 					// cursor back.
-					this.DGV.CurrentCell = this.DGV["NO", (int)num];
+					this.DGV.CurrentCell = this.DGV["NO", (int)currentRowIndex];
 				}
 			}
 			editForm.Close();
@@ -71,15 +71,15 @@ namespace ElnoZo
 			// Records are looked up by the hidden ID column, not by row position, because the
 			// manager's methods take IDs.
 			uint id = uint.Parse((string)this.DGV.SelectedRows[0].Cells["課税区分データＩＤ"].Value);
-			string text;
-			string text2;
+			string errMsg;
+			string logMsg;
 			TaxingDistrictData taxingDistrictData;
-			this.taxingDistrictMgrRef.getById(out text, out text2, out taxingDistrictData, id);
+			this.taxingDistrictMgrRef.getById(out errMsg, out logMsg, out taxingDistrictData, id);
 			TaxingDistrictEditForm editForm = new TaxingDistrictEditForm(taxingDistrictData, 1);
 			System.Windows.Forms.DialogResult dialogResult = editForm.ShowDialog(this);
 			if (dialogResult == System.Windows.Forms.DialogResult.OK)
 			{
-				this.taxingDistrictMgrRef.change(out text, out text2, id, editForm.TaxingDistrictName, editForm.TaxingDistrictKeyWord, editForm.TaxingDistrinctTax, editForm.TaxingDistrinctRounding);
+				this.taxingDistrictMgrRef.change(out errMsg, out logMsg, id, editForm.TaxingDistrictName, editForm.TaxingDistrictKeyWord, editForm.TaxingDistrictTax, editForm.TaxingDistrictRounding);
 				this.DISP();
 				if (currentRowIndex != 0u)
 				{
@@ -106,50 +106,47 @@ namespace ElnoZo
 			{
 				return;
 			}
-			uint num = uint.Parse((string)this.DGV["課税区分データＩＤ", this.DGV.CurrentRow.Index].Value);
-			string text;
-			string text2;
-			this.taxingDistrictMgrRef.delete(out text, out text2, num);
+			uint id = uint.Parse((string)this.DGV["課税区分データＩＤ", this.DGV.CurrentRow.Index].Value);
+			string errMsg;
+			string logMsg;
+			this.taxingDistrictMgrRef.delete(out errMsg, out logMsg, id);
 			this.DISP();
 		}
 		private void Btn_up_Click(object sender, EventArgs e)
 		{
 			if (this.DGV.CurrentRow == null) return;	// 一覧が空
-			int num = this.DGV.CurrentRow.Index;
-			uint currentIndex = uint.Parse(num.ToString());
+			uint currentIndex = uint.Parse(this.DGV.CurrentRow.Index.ToString());
 			// When the current row is 0, this subtraction wraps to uint.MaxValue. It is only used
 			// inside the guard below, which excludes that case.
-			uint num2 = uint.Parse(this.DGV.CurrentRow.Index.ToString()) - 1u;
+			uint upperRowIndex = uint.Parse(this.DGV.CurrentRow.Index.ToString()) - 1u;
 			if (currentIndex != 0u)
 			{
 				uint id = uint.Parse((string)this.DGV.SelectedRows[0].Cells["課税区分データＩＤ"].Value);
-				uint id2 = uint.Parse((string)this.DGV["課税区分データＩＤ", (int)num2].Value);
-				string text;
-				string text2;
+				uint id2 = uint.Parse((string)this.DGV["課税区分データＩＤ", (int)upperRowIndex].Value);
+				string errMsg;
+				string logMsg;
 				// This swaps the two records' positions in the manager. The cursor then follows
 				// the moved row to its new index.
-				this.taxingDistrictMgrRef.changeOrder(out text, out text2, id, id2);
+				this.taxingDistrictMgrRef.changeOrder(out errMsg, out logMsg, id, id2);
 				this.DISP();
-				this.DGV.CurrentCell = this.DGV["NO", (int)num2];
+				this.DGV.CurrentCell = this.DGV["NO", (int)upperRowIndex];
 			}
 		}
 		private void Btn_down_Click(object sender, EventArgs e)
 		{
 			if (this.DGV.CurrentRow == null) return;	// 一覧が空
-			int num = this.DGV.CurrentRow.Index;
-			uint.Parse(num.ToString());
-			uint num2 = uint.Parse(this.DGV.CurrentRow.Index.ToString()) + 1u;
+			uint lowerRowIndex = uint.Parse(this.DGV.CurrentRow.Index.ToString()) + 1u;
 			// The row below must exist. For example, with 5 entries row 4 cannot move down because
 			// 5 is not less than 5.
-			if (num2 < this.taxingDistrictMgrRef.count)
+			if (lowerRowIndex < this.taxingDistrictMgrRef.count)
 			{
 				uint id = uint.Parse((string)this.DGV.SelectedRows[0].Cells["課税区分データＩＤ"].Value);
-				uint id2 = uint.Parse((string)this.DGV["課税区分データＩＤ", (int)num2].Value);
-				string text;
-				string text2;
-				this.taxingDistrictMgrRef.changeOrder(out text, out text2, id, id2);
+				uint id2 = uint.Parse((string)this.DGV["課税区分データＩＤ", (int)lowerRowIndex].Value);
+				string errMsg;
+				string logMsg;
+				this.taxingDistrictMgrRef.changeOrder(out errMsg, out logMsg, id, id2);
 				this.DISP();
-				this.DGV.CurrentCell = this.DGV["NO", (int)num2];
+				this.DGV.CurrentCell = this.DGV["NO", (int)lowerRowIndex];
 			}
 		}
 		protected override void Dispose(bool disposing)
@@ -327,17 +324,17 @@ namespace ElnoZo
 		/// </summary>
 		private void DISP()
 		{
-			uint num = 0u;
-			string text;
-			string text2;
+			uint order = 0u;
+			string errMsg;
+			string logMsg;
 			string value = "";
 			this.DGV_DATA.Tables["TaxingDistrictCfg"].Rows.Clear();
-			while (num < this.taxingDistrictMgrRef.count)
+			while (order < this.taxingDistrictMgrRef.count)
 			{
 				System.Data.DataRow dataRow = this.DGV_DATA.Tables["TaxingDistrictCfg"].NewRow();
 				TaxingDistrictData taxingDistrictData;
-				this.taxingDistrictMgrRef.getByOrder(out text, out text2, out taxingDistrictData, num);
-				uint num2 = num + 1u;
+				this.taxingDistrictMgrRef.getByOrder(out errMsg, out logMsg, out taxingDistrictData, order);
+				uint no = order + 1u;
 				switch (taxingDistrictData.roundingOff)
 				{
 				case 0:
@@ -350,7 +347,7 @@ namespace ElnoZo
 					value = "四捨五入";
 					break;
 				}
-				dataRow["NO"] = num2.ToString();
+				dataRow["NO"] = no.ToString();
 				dataRow["名称"] = taxingDistrictData.name;
 				dataRow["短縮ID"] = taxingDistrictData.keyword;
 				dataRow["税率"] = taxingDistrictData.rate;
@@ -359,7 +356,7 @@ namespace ElnoZo
 				// handlers cast the ID cell to string and parse it.
 				dataRow["課税区分データＩＤ"] = taxingDistrictData.id;
 				this.DGV_DATA.Tables["TaxingDistrictCfg"].Rows.Add(dataRow);
-				num += 1u;
+				order += 1u;
 			}
 		}
 	}

@@ -536,9 +536,9 @@ namespace ElnoZo
             logMsg = "";
 
             idCount = readFile.ReadUInt32();
-            uint num = readFile.ReadUInt32();
+            uint count = readFile.ReadUInt32();
 
-            for (int i = 0; i < (int)num; i++)
+            for (int i = 0; i < count; i++)
             {
                 TransactionData data = new TransactionData();
                 data.read(out errMsg, out logMsg, readFile, version);

@@ -83,15 +83,15 @@ namespace ElnoZo.Tests
                 Helper.Find<TextBox>(add, "texBox_Tax").Text = "10";
                 Helper.Find<ComboBox>(add, "cmBox_Rounding").SelectedIndex = 2;
                 Assert.Equal("", add.inputCheck());
-                Assert.Equal(10m, add.TaxingDistrinctTax);
-                Assert.Equal(2, add.TaxingDistrinctRounding);
+                Assert.Equal(10m, add.TaxingDistrictTax);
+                Assert.Equal(2, add.TaxingDistrictRounding);
             }
             TaxingDistrictData data = new TaxingDistrictData { name = "軽減", keyword = "k", rate = 8m, roundingOff = 1 };
             using (TaxingDistrictEditForm change = new TaxingDistrictEditForm(data, 1))
             {
                 Assert.Equal("軽減", change.TaxingDistrictName);
-                Assert.Equal(8m, change.TaxingDistrinctTax);
-                Assert.Equal(1, change.TaxingDistrinctRounding);
+                Assert.Equal(8m, change.TaxingDistrictTax);
+                Assert.Equal(1, change.TaxingDistrictRounding);
             }
         }
 
