@@ -27,37 +27,35 @@ namespace ElnoZo
 		/// </summary>
 		private bool printSearch_A4_B5(System.Drawing.Printing.PrintPageEventArgs e, int paperKind)
 		{
-			int num = (paperKind == 0) ? 21 : 17;
-			float num2 = (float)((paperKind == 0) ? 210 : 182);
-			float num3 = 10.0f;
-			// num4 is the bottom edge of the title line, num5 the table top and num6 the table
-			// left.
-			float num4 = 23.0f;
-			float num5 = 44.0f;
-			float num6 = 18.0f;
+			int lineNum = (paperKind == (int)PAPER_KIND.A4) ? LINE_NUM_SEARCH_A4 : LINE_NUM_SEARCH_B5;
+			float mainWidth = (paperKind == (int)PAPER_KIND.A4) ? 210 : 182;
+			float rowHeight = 10.0f;
+			float titleBottom = 23.0f;
+			float bodyTop = 44.0f;
+			float bodyLeft = 18.0f;
 			// Table height is the 10 mm header, a 6 mm carry row, the rows and a 6 mm total strip.
 			// On A4 that is 10 + 6 + 21 × 10 + 6 = 232; on B5 it is 10 + 6 + 170 + 6 = 192.
-			float num7 = (float)((paperKind == 0) ? 232 : 192);
-			float num8 = (float)((paperKind == 0) ? 179 : 151);
-			float num9 = 10.0f;
-			float num10 = 6.0f;
-			float num11 = num5 + num9;
-			float y = num11 + num10;
-			float num12 = 10.0f;
-			float num13 = 25.0f;
-			float num14 = 25.0f;
+			float bodyHeight = (paperKind == (int)PAPER_KIND.A4) ? 232 : 192;
+			float bodyWidth = (paperKind == (int)PAPER_KIND.A4) ? 179 : 151;
+			float headerHeight = 10.0f;
+			float carryHeight = 6.0f;
+			float headerBottom = bodyTop + headerHeight;
+			float rowsTop = headerBottom + carryHeight;
+			float dateWidth = 10.0f;
+			float tabWidth = 25.0f;
+			float accountTitleWidth = 25.0f;
 			// Only the memo column changes with paper size. The columns always add up to the table
 			// width: 10 + 25 + 25 + 79 + 20 + 20 = 179 on A4, and 51 instead of 79 gives 151 on
 			// B5.
-			float num15 = (float)((paperKind == 0) ? 79 : 51);
-			float num16 = 20.0f;
-			float num17 = 20.0f;
-			float num18 = num6 + num12;
-			float num19 = num18 + num13;
-			float num20 = num19 + num14;
-			float num21 = num20 + num15;
-			float num22 = num21 + num16;
-			float num23 = 0.7f;
+			float memoWidth = (paperKind == (int)PAPER_KIND.A4) ? 79 : 51;
+			float debtorWidth = 20.0f;
+			float creditorWidth = 20.0f;
+			float tabLeft = bodyLeft + dateWidth;
+			float accountTitleLeft = tabLeft + tabWidth;
+			float memoLeft = accountTitleLeft + accountTitleWidth;
+			float debtorLeft = memoLeft + memoWidth;
+			float creditorLeft = debtorLeft + debtorWidth;
+			float textMargin = 0.7f;
 			System.Drawing.Pen pen = new System.Drawing.Pen(System.Drawing.Color.Black, 0.15f);
 			string s;
 			PrintForm.PrintFontSet printFontSet = new PrintForm.PrintFontSet(this.cmBox_FontSize.SelectedIndex);
@@ -70,105 +68,105 @@ namespace ElnoZo
 			e.Graphics.TranslateTransform((float)(System.Drawing.Printing.PrinterUnitConvert.Convert((double)this.printDocument.DefaultPageSettings.PrintableArea.Left, System.Drawing.Printing.PrinterUnit.Display, System.Drawing.Printing.PrinterUnit.TenthsOfAMillimeter) / -10.0), (float)(System.Drawing.Printing.PrinterUnitConvert.Convert((double)this.printDocument.DefaultPageSettings.PrintableArea.Top, System.Drawing.Printing.PrinterUnit.Display, System.Drawing.Printing.PrinterUnit.TenthsOfAMillimeter) / -10.0));
 			// The user's offsets are in whole millimetres. int.Parse throws if either label does
 			// not hold an integer.
-			e.Graphics.TranslateTransform((float)int.Parse(this.label_AdjustX.Text), (float)int.Parse(this.label_AdjustY.Text));
+			e.Graphics.TranslateTransform(int.Parse(this.label_AdjustX.Text), int.Parse(this.label_AdjustY.Text));
 			CompanyData companyData;
 			this.dataset.companyData.get(out s, out s, out companyData);
 			// This gives the page count by rounding up; 45 entries at 21 per page make 2 + 1 = 3
 			// pages.
-			int num24 = PrintForm.PrintData.data.Count / num;
-			int num25;
-			if (PrintForm.PrintData.data.Count % num == 0)
+			int fullPageNum = PrintForm.PrintData.data.Count / lineNum;
+			int lastPageNum;
+			if (PrintForm.PrintData.data.Count % lineNum == 0)
 			{
-				num25 = 0;
+				lastPageNum = 0;
 			}
 			else
 			{
-				num25 = 1;
+				lastPageNum = 1;
 			}
-			int i = num24 + num25;
+			int totalPageNum = fullPageNum + lastPageNum;
 			// The current page number is 1-based and depends on printPos being on a page boundary.
-			int num26 = PrintForm.PrintData.printPos / num + 1;
-			this.drawRoundRect(e, pen, num6, num5, num8, num7, 2f);
-			e.Graphics.DrawLine(pen, num18, num5, num18, num5 + num7);
-			e.Graphics.DrawLine(pen, num19, num5, num19, num5 + num7);
-			e.Graphics.DrawLine(pen, num20, num5, num20, num5 + num7);
-			e.Graphics.DrawLine(pen, num21, num5, num21, num5 + num7);
-			e.Graphics.DrawLine(pen, num22, num5, num22, num5 + num7);
-			e.Graphics.DrawLine(pen, num6, num11, num6 + num8, num11);
-			e.Graphics.DrawLine(pen, num6, y, num6 + num8, y);
-			for (int j = 1; j <= num; j++)
+			int nowPageNum = PrintForm.PrintData.printPos / lineNum + 1;
+			this.drawRoundRect(e, pen, bodyLeft, bodyTop, bodyWidth, bodyHeight, 2f);
+			e.Graphics.DrawLine(pen, tabLeft, bodyTop, tabLeft, bodyTop + bodyHeight);
+			e.Graphics.DrawLine(pen, accountTitleLeft, bodyTop, accountTitleLeft, bodyTop + bodyHeight);
+			e.Graphics.DrawLine(pen, memoLeft, bodyTop, memoLeft, bodyTop + bodyHeight);
+			e.Graphics.DrawLine(pen, debtorLeft, bodyTop, debtorLeft, bodyTop + bodyHeight);
+			e.Graphics.DrawLine(pen, creditorLeft, bodyTop, creditorLeft, bodyTop + bodyHeight);
+			e.Graphics.DrawLine(pen, bodyLeft, headerBottom, bodyLeft + bodyWidth, headerBottom);
+			e.Graphics.DrawLine(pen, bodyLeft, rowsTop, bodyLeft + bodyWidth, rowsTop);
+			for (int j = 1; j <= lineNum; j++)
 			{
-				e.Graphics.DrawLine(pen, num6, y + num3 * (float)j, num6 + num8, y + num3 * (float)j);
+				e.Graphics.DrawLine(pen, bodyLeft, rowsTop + rowHeight * j, bodyLeft + bodyWidth, rowsTop + rowHeight * j);
 			}
 			// The year heading comes from the first entry only, with dates held as yyyyMMdd
 			// integers. This requires at least one entry. The era year is taken at 1 January, so a
 			// year in which the era changes shows the era in force on that day.
-			int num27 = PrintForm.PrintData.data[0].date;
-			string s2 = num27.ToString().Substring(0, 4);
-			DateTime w = new DateTime(int.Parse(s2), 1, 1);
+			int firstDate = PrintForm.PrintData.data[0].date;
+			string s2 = firstDate.ToString().Substring(0, 4);
+			DateTime newYearsDay = new DateTime(int.Parse(s2), 1, 1);
 			JapaneseCalendar japaneseCalendar = new JapaneseCalendar();
-			int num28 = japaneseCalendar.GetYear(w);
-			s = num28.ToString() + "年";
+			int eraYear = japaneseCalendar.GetYear(newYearsDay);
+			s = eraYear.ToString() + "年";
 			float height = printFontSet.col.GetHeight(e.Graphics);
-			layoutRectangle = new System.Drawing.RectangleF(num6, num5 + num23, num12, height);
+			layoutRectangle = new System.Drawing.RectangleF(bodyLeft, bodyTop + textMargin, dateWidth, height);
 			stringFormat.Alignment = System.Drawing.StringAlignment.Center;
 			e.Graphics.DrawString(s, printFontSet.col, brush, layoutRectangle, stringFormat);
 			s = "月日";
 			height = printFontSet.col.GetHeight(e.Graphics);
-			layoutRectangle = new System.Drawing.RectangleF(num6, num11 - height - num23, num12, height);
+			layoutRectangle = new System.Drawing.RectangleF(bodyLeft, headerBottom - height - textMargin, dateWidth, height);
 			stringFormat.Alignment = System.Drawing.StringAlignment.Center;
 			e.Graphics.DrawString(s, printFontSet.col, brush, layoutRectangle, stringFormat);
 			s = "帳簿";
 			height = printFontSet.col.GetHeight(e.Graphics);
-			layoutRectangle = new System.Drawing.RectangleF(num18, num5 + num23, num13, height);
+			layoutRectangle = new System.Drawing.RectangleF(tabLeft, bodyTop + textMargin, tabWidth, height);
 			stringFormat.Alignment = System.Drawing.StringAlignment.Near;
 			e.Graphics.DrawString(s, printFontSet.col, brush, layoutRectangle, stringFormat);
 			s = "名称";
 			height = printFontSet.col.GetHeight(e.Graphics);
-			layoutRectangle = new System.Drawing.RectangleF(num18, num11 - height - num23, num13, height);
+			layoutRectangle = new System.Drawing.RectangleF(tabLeft, headerBottom - height - textMargin, tabWidth, height);
 			stringFormat.Alignment = System.Drawing.StringAlignment.Near;
 			e.Graphics.DrawString(s, printFontSet.col, brush, layoutRectangle, stringFormat);
 			s = "相 手 科 目";
 			height = printFontSet.col.GetHeight(e.Graphics);
-			layoutRectangle = new System.Drawing.RectangleF(num19, num5 + (num9 - height) / 2f, num14, height);
+			layoutRectangle = new System.Drawing.RectangleF(accountTitleLeft, bodyTop + (headerHeight - height) / 2f, accountTitleWidth, height);
 			stringFormat.Alignment = System.Drawing.StringAlignment.Center;
 			e.Graphics.DrawString(s, printFontSet.col, brush, layoutRectangle, stringFormat);
 			s = "摘\u3000\u3000\u3000\u3000要";
 			height = printFontSet.col.GetHeight(e.Graphics);
-			layoutRectangle = new System.Drawing.RectangleF(num20, num5 + num23, num15, height);
+			layoutRectangle = new System.Drawing.RectangleF(memoLeft, bodyTop + textMargin, memoWidth, height);
 			stringFormat.Alignment = System.Drawing.StringAlignment.Center;
 			e.Graphics.DrawString(s, printFontSet.col, brush, layoutRectangle, stringFormat);
 			s = "課税区分";
 			height = printFontSet.col_Small.GetHeight(e.Graphics);
-			layoutRectangle = new System.Drawing.RectangleF(num20, num11 - height - num23, num15, height);
+			layoutRectangle = new System.Drawing.RectangleF(memoLeft, headerBottom - height - textMargin, memoWidth, height);
 			stringFormat.Alignment = System.Drawing.StringAlignment.Far;
 			e.Graphics.DrawString(s, printFontSet.col_Small, brush, layoutRectangle, stringFormat);
 			if (companyData.useFreeItem)
 			{
 				s = companyData.nameFreeItem;
 				height = printFontSet.col_Small.GetHeight(e.Graphics);
-				layoutRectangle = new System.Drawing.RectangleF(num20, num11 - height - num23, num15, height);
+				layoutRectangle = new System.Drawing.RectangleF(memoLeft, headerBottom - height - textMargin, memoWidth, height);
 				stringFormat.Alignment = System.Drawing.StringAlignment.Near;
 				e.Graphics.DrawString(s, printFontSet.col_Small, brush, layoutRectangle, stringFormat);
 			}
 			s = "借方";
 			height = printFontSet.col.GetHeight(e.Graphics);
-			layoutRectangle = new System.Drawing.RectangleF(num21, num5 + (num9 - height) / 2f, num16, height);
+			layoutRectangle = new System.Drawing.RectangleF(debtorLeft, bodyTop + (headerHeight - height) / 2f, debtorWidth, height);
 			stringFormat.Alignment = System.Drawing.StringAlignment.Center;
 			e.Graphics.DrawString(s, printFontSet.col, brush, layoutRectangle, stringFormat);
 			s = "貸方";
 			height = printFontSet.col.GetHeight(e.Graphics);
-			layoutRectangle = new System.Drawing.RectangleF(num22, num5 + (num9 - height) / 2f, num17, height);
+			layoutRectangle = new System.Drawing.RectangleF(creditorLeft, bodyTop + (headerHeight - height) / 2f, creditorWidth, height);
 			stringFormat.Alignment = System.Drawing.StringAlignment.Center;
 			e.Graphics.DrawString(s, printFontSet.col, brush, layoutRectangle, stringFormat);
 			s = "絞込み結果";
 			height = printFontSet.title.GetHeight(e.Graphics);
-			layoutRectangle = new System.Drawing.RectangleF(0f, num4 - height, num2, height);
+			layoutRectangle = new System.Drawing.RectangleF(0f, titleBottom - height, mainWidth, height);
 			stringFormat.Alignment = System.Drawing.StringAlignment.Center;
 			e.Graphics.DrawString(s, printFontSet.title, brush, layoutRectangle, stringFormat);
 			s = this.searchStr;
 			height = printFontSet.tabName.GetHeight(e.Graphics);
-			layoutRectangle = new System.Drawing.RectangleF(num6, num4 + num23, num8, num5 - num4 - num23);
+			layoutRectangle = new System.Drawing.RectangleF(bodyLeft, titleBottom + textMargin, bodyWidth, bodyTop - titleBottom - textMargin);
 			stringFormat.Alignment = System.Drawing.StringAlignment.Near;
 			// The search text is bottom-aligned in the band between the title and the table.
 			stringFormat.LineAlignment = System.Drawing.StringAlignment.Far;
@@ -178,39 +176,39 @@ namespace ElnoZo
 			stringFormat.LineAlignment = System.Drawing.StringAlignment.Near;
 			if (this.chkBox_PrintPageNumber.Checked)
 			{
-				s = num26.ToString() + "/" + i.ToString() + "ﾍﾟｰｼﾞ";
+				s = nowPageNum.ToString() + "/" + totalPageNum.ToString() + "ﾍﾟｰｼﾞ";
 				height = printFontSet.page.GetHeight(e.Graphics);
-				layoutRectangle = new System.Drawing.RectangleF(num6, num4 - height, num8, height);
+				layoutRectangle = new System.Drawing.RectangleF(bodyLeft, titleBottom - height, bodyWidth, height);
 				stringFormat.Alignment = System.Drawing.StringAlignment.Far;
 				e.Graphics.DrawString(s, printFontSet.page, brush, layoutRectangle, stringFormat);
 			}
 			s = companyData.name;
 			height = printFontSet.companyName.GetHeight(e.Graphics);
-			layoutRectangle = new System.Drawing.RectangleF(num6, num5 + num7 + num23, num8 - num23, height);
+			layoutRectangle = new System.Drawing.RectangleF(bodyLeft, bodyTop + bodyHeight + textMargin, bodyWidth - textMargin, height);
 			stringFormat.Alignment = System.Drawing.StringAlignment.Far;
 			e.Graphics.DrawString(s, printFontSet.companyName, brush, layoutRectangle, stringFormat);
 			// From the second page on, the first row shows the totals carried in. They are drawn
 			// before this page's rows are added, so they hold only earlier pages.
-			if (num26 >= 2)
+			if (nowPageNum >= 2)
 			{
 				s = CompLib.StrConv.toCommaMoney(PrintForm.PrintData.totalDebtor.ToString());
 				height = printFontSet.money.GetHeight(e.Graphics);
-				layoutRectangle = new System.Drawing.RectangleF(num21, num11 + num23, num16, height);
+				layoutRectangle = new System.Drawing.RectangleF(debtorLeft, headerBottom + textMargin, debtorWidth, height);
 				stringFormat.Alignment = System.Drawing.StringAlignment.Far;
 				e.Graphics.DrawString(s, printFontSet.money, brush, layoutRectangle, stringFormat);
 				s = CompLib.StrConv.toCommaMoney(PrintForm.PrintData.totalCreditor.ToString());
 				height = printFontSet.money.GetHeight(e.Graphics);
-				layoutRectangle = new System.Drawing.RectangleF(num22, num11 + num23, num17, height);
+				layoutRectangle = new System.Drawing.RectangleF(creditorLeft, headerBottom + textMargin, creditorWidth, height);
 				stringFormat.Alignment = System.Drawing.StringAlignment.Far;
 				e.Graphics.DrawString(s, printFontSet.money, brush, layoutRectangle, stringFormat);
 				s = "<<前ページからの繰越>>";
 				height = printFontSet.col.GetHeight(e.Graphics);
-				layoutRectangle = new System.Drawing.RectangleF(num20, num11 + num23, num15, height);
+				layoutRectangle = new System.Drawing.RectangleF(memoLeft, headerBottom + textMargin, memoWidth, height);
 				stringFormat.Alignment = System.Drawing.StringAlignment.Center;
 				e.Graphics.DrawString(s, printFontSet.col, brush, layoutRectangle, stringFormat);
 			}
 			int k;
-			for (k = 0; k < num; k++)
+			for (k = 0; k < lineNum; k++)
 			{
 				if (PrintForm.PrintData.printPos >= PrintForm.PrintData.data.Count)
 				{
@@ -221,13 +219,10 @@ namespace ElnoZo
 				// page's last entry.
 				if (k == 0 || PrintForm.PrintData.data[PrintForm.PrintData.printPos].date != PrintForm.PrintData.data[PrintForm.PrintData.printPos - 1].date)
 				{
-					int num29 = PrintForm.PrintData.data[PrintForm.PrintData.printPos].date;
-					string s3 = num29.ToString().Substring(4, 2);
-					string str = ".";
-					num29 = PrintForm.PrintData.data[PrintForm.PrintData.printPos].date;
-					s = s3 + str + num29.ToString().Substring(6, 2);
+					int date = PrintForm.PrintData.data[PrintForm.PrintData.printPos].date;
+					s = date.ToString().Substring(4, 2) + "." + date.ToString().Substring(6, 2);
 					height = printFontSet.date.GetHeight(e.Graphics);
-					layoutRectangle = new System.Drawing.RectangleF(num6, y + num3 * (float)k + num23, num12, height);
+					layoutRectangle = new System.Drawing.RectangleF(bodyLeft, rowsTop + rowHeight * k + textMargin, dateWidth, height);
 					stringFormat.Alignment = System.Drawing.StringAlignment.Far;
 					e.Graphics.DrawString(s, printFontSet.date, brush, layoutRectangle, stringFormat);
 				}
@@ -237,19 +232,19 @@ namespace ElnoZo
 				// An unknown book kind prints no kind label.
 				switch (kind)
 				{
-				case 0:
+				case (int)ElnoZoDatasetMgr.Tab.TabKind.TAB_KIND_CASH:
 					s = "現金出納帳";
 					break;
-				case 1:
+				case (int)ElnoZoDatasetMgr.Tab.TabKind.TAB_KIND_PETTY_CASH:
 					s = "小口現金出納帳";
 					break;
-				case 2:
+				case (int)ElnoZoDatasetMgr.Tab.TabKind.TAB_KIND_ACCOUNT:
 					s = "預金出納帳";
 					break;
-				case 3:
+				case (int)ElnoZoDatasetMgr.Tab.TabKind.TAB_KIND_ACCOUNTS_RECEVABLE:
 					s = "売掛帳";
 					break;
-				case 4:
+				case (int)ElnoZoDatasetMgr.Tab.TabKind.TAB_KIND_ACCOUNTS_PAYABLE:
 					s = "買掛帳";
 					break;
 				default:
@@ -257,19 +252,19 @@ namespace ElnoZo
 					break;
 				}
 				height = printFontSet.accountTitleTabKind.GetHeight(e.Graphics);
-				layoutRectangle = new System.Drawing.RectangleF(num18, y + num3 * (float)k + num23, num13, height);
+				layoutRectangle = new System.Drawing.RectangleF(tabLeft, rowsTop + rowHeight * k + textMargin, tabWidth, height);
 				stringFormat.Alignment = System.Drawing.StringAlignment.Near;
 				e.Graphics.DrawString(s, printFontSet.accountTitleTabKind, brush, layoutRectangle, stringFormat);
 				s = tabData.name;
 				height = printFontSet.accountTitleTabName.GetHeight(e.Graphics);
-				layoutRectangle = new System.Drawing.RectangleF(num18, y + num3 * (float)(k + 1) - height - num23, num13, height);
+				layoutRectangle = new System.Drawing.RectangleF(tabLeft, rowsTop + rowHeight * (k + 1) - height - textMargin, tabWidth, height);
 				stringFormat.Alignment = System.Drawing.StringAlignment.Near;
 				e.Graphics.DrawString(s, printFontSet.accountTitleTabName, brush, layoutRectangle, stringFormat);
 				AccountTitleData accountTitleData;
 				this.dataset.accountTitle.getById(out s2, out s2, out accountTitleData, PrintForm.PrintData.data[PrintForm.PrintData.printPos].idAccountTitle);
 				s = accountTitleData.name;
 				height = printFontSet.accountTitle.GetHeight(e.Graphics);
-				layoutRectangle = new System.Drawing.RectangleF(num19, y + num3 * (float)k + num23, num14, height);
+				layoutRectangle = new System.Drawing.RectangleF(accountTitleLeft, rowsTop + rowHeight * k + textMargin, accountTitleWidth, height);
 				stringFormat.Alignment = System.Drawing.StringAlignment.Near;
 				e.Graphics.DrawString(s, printFontSet.accountTitle, brush, layoutRectangle, stringFormat);
 				s = PrintForm.PrintData.data[PrintForm.PrintData.printPos].memo;
@@ -280,7 +275,7 @@ namespace ElnoZo
 					s = s + "《" + tabData.name + "》";
 				}
 				height = printFontSet.memo.GetHeight(e.Graphics);
-				layoutRectangle = new System.Drawing.RectangleF(num20, y + num3 * (float)k + num23, num15, height);
+				layoutRectangle = new System.Drawing.RectangleF(memoLeft, rowsTop + rowHeight * k + textMargin, memoWidth, height);
 				stringFormat.Alignment = System.Drawing.StringAlignment.Near;
 				e.Graphics.DrawString(s, printFontSet.memo, brush, layoutRectangle, stringFormat);
 				TaxingDistrictData taxingDistrictData;
@@ -293,19 +288,19 @@ namespace ElnoZo
 					s = s + taxingDistrictData.rate.ToString() + "%";
 					switch (taxingDistrictData.roundingOff)
 					{
-					case 0:
+					case (int)ElnoZoDatasetMgr.TaxingDistrict.RoundingOff.ROUNDING_OFF_CUT:
 						s += " 切捨て";
 						break;
-					case 1:
+					case (int)ElnoZoDatasetMgr.TaxingDistrict.RoundingOff.ROUNDING_OFF_UP:
 						s += " 切上げ";
 						break;
-					case 2:
+					case (int)ElnoZoDatasetMgr.TaxingDistrict.RoundingOff.ROUNDING_OFF_SHIKAGONYU:
 						s += " 四捨五入";
 						break;
 					}
 				}
 				height = printFontSet.tax.GetHeight(e.Graphics);
-				layoutRectangle = new System.Drawing.RectangleF(num20, y + num3 * (float)(k + 1) - height - num23, num15, height);
+				layoutRectangle = new System.Drawing.RectangleF(memoLeft, rowsTop + rowHeight * (k + 1) - height - textMargin, memoWidth, height);
 				stringFormat.Alignment = System.Drawing.StringAlignment.Far;
 				e.Graphics.DrawString(s, printFontSet.tax, brush, layoutRectangle, stringFormat);
 				// The free item shares the lower half of the memo cell with the tax text. It is
@@ -314,7 +309,7 @@ namespace ElnoZo
 				{
 					s = PrintForm.PrintData.data[PrintForm.PrintData.printPos].freeMemo;
 					height = printFontSet.freeMemo.GetHeight(e.Graphics);
-					layoutRectangle = new System.Drawing.RectangleF(num20, y + num3 * (float)(k + 1) - height - num23, num15, height);
+					layoutRectangle = new System.Drawing.RectangleF(memoLeft, rowsTop + rowHeight * (k + 1) - height - textMargin, memoWidth, height);
 					stringFormat.Alignment = System.Drawing.StringAlignment.Near;
 					e.Graphics.DrawString(s, printFontSet.freeMemo, brush, layoutRectangle, stringFormat);
 				}
@@ -324,24 +319,24 @@ namespace ElnoZo
 				// For book kind 4 the debtor field goes in the 借方 column; for every other kind the
 				// creditor field does. The value shown in a column is what feeds that column's
 				// running total. A zero amount leaves the cell blank.
-				decimal num30 = (tabData.kind == 4) ? PrintForm.PrintData.data[PrintForm.PrintData.printPos].debtor : PrintForm.PrintData.data[PrintForm.PrintData.printPos].creditor;
-				if (num30 != 0m)
+				decimal money = (tabData.kind == (int)ElnoZoDatasetMgr.Tab.TabKind.TAB_KIND_ACCOUNTS_PAYABLE) ? PrintForm.PrintData.data[PrintForm.PrintData.printPos].debtor : PrintForm.PrintData.data[PrintForm.PrintData.printPos].creditor;
+				if (money != 0m)
 				{
-					PrintForm.PrintData.totalDebtor += num30;
-					s = CompLib.StrConv.toCommaMoney(num30.ToString());
+					PrintForm.PrintData.totalDebtor += money;
+					s = CompLib.StrConv.toCommaMoney(money.ToString());
 					height = printFontSet.money.GetHeight(e.Graphics);
-					layoutRectangle = new System.Drawing.RectangleF(num21, y + num3 * (float)k + num23, num16, height);
+					layoutRectangle = new System.Drawing.RectangleF(debtorLeft, rowsTop + rowHeight * k + textMargin, debtorWidth, height);
 					stringFormat.Alignment = System.Drawing.StringAlignment.Far;
 					e.Graphics.DrawString(s, printFontSet.money, brush, layoutRectangle, stringFormat);
 				}
 				// This is the mirror of the swap above and feeds the 貸方 column and totalCreditor.
-				num30 = ((tabData.kind == 4) ? PrintForm.PrintData.data[PrintForm.PrintData.printPos].creditor : PrintForm.PrintData.data[PrintForm.PrintData.printPos].debtor);
-				if (num30 != 0m)
+				money = ((tabData.kind == (int)ElnoZoDatasetMgr.Tab.TabKind.TAB_KIND_ACCOUNTS_PAYABLE) ? PrintForm.PrintData.data[PrintForm.PrintData.printPos].creditor : PrintForm.PrintData.data[PrintForm.PrintData.printPos].debtor);
+				if (money != 0m)
 				{
-					PrintForm.PrintData.totalCreditor += num30;
-					s = CompLib.StrConv.toCommaMoney(num30.ToString());
+					PrintForm.PrintData.totalCreditor += money;
+					s = CompLib.StrConv.toCommaMoney(money.ToString());
 					height = printFontSet.money.GetHeight(e.Graphics);
-					layoutRectangle = new System.Drawing.RectangleF(num22, y + num3 * (float)k + num23, num17, height);
+					layoutRectangle = new System.Drawing.RectangleF(creditorLeft, rowsTop + rowHeight * k + textMargin, creditorWidth, height);
 					stringFormat.Alignment = System.Drawing.StringAlignment.Far;
 					e.Graphics.DrawString(s, printFontSet.money, brush, layoutRectangle, stringFormat);
 				}
@@ -350,7 +345,7 @@ namespace ElnoZo
 			// The closing row sits at row k, which is right under the last entry. On a full page
 			// it lands in the 6 mm strip below the rows. It shows totals including this page,
 			// labelled as the grand total only on the last page.
-			if (num26 == i)
+			if (nowPageNum == totalPageNum)
 			{
 				s = "【 合\u3000計 】";
 			}
@@ -359,24 +354,24 @@ namespace ElnoZo
 				s = "<<次ページへ繰越>>";
 			}
 			height = printFontSet.col.GetHeight(e.Graphics);
-			layoutRectangle = new System.Drawing.RectangleF(num20, y + num3 * (float)k + num23, num15, height);
+			layoutRectangle = new System.Drawing.RectangleF(memoLeft, rowsTop + rowHeight * k + textMargin, memoWidth, height);
 			stringFormat.Alignment = System.Drawing.StringAlignment.Center;
 			e.Graphics.DrawString(s, printFontSet.col, brush, layoutRectangle, stringFormat);
 			s = CompLib.StrConv.toCommaMoney(PrintForm.PrintData.totalDebtor.ToString());
 			height = printFontSet.money.GetHeight(e.Graphics);
-			layoutRectangle = new System.Drawing.RectangleF(num21, y + num3 * (float)k + num23, num16, height);
+			layoutRectangle = new System.Drawing.RectangleF(debtorLeft, rowsTop + rowHeight * k + textMargin, debtorWidth, height);
 			stringFormat.Alignment = System.Drawing.StringAlignment.Far;
 			e.Graphics.DrawString(s, printFontSet.money, brush, layoutRectangle, stringFormat);
 			s = CompLib.StrConv.toCommaMoney(PrintForm.PrintData.totalCreditor.ToString());
 			height = printFontSet.money.GetHeight(e.Graphics);
-			layoutRectangle = new System.Drawing.RectangleF(num22, y + num3 * (float)k + num23, num17, height);
+			layoutRectangle = new System.Drawing.RectangleF(creditorLeft, rowsTop + rowHeight * k + textMargin, creditorWidth, height);
 			stringFormat.Alignment = System.Drawing.StringAlignment.Far;
 			e.Graphics.DrawString(s, printFontSet.money, brush, layoutRectangle, stringFormat);
 			// The watermark is drawn last so that it overlays the table. Its bottom edge sits at
 			// the table's vertical middle.
 			System.Drawing.Font font = new System.Drawing.Font("ＭＳ ゴシック", 30f, System.Drawing.GraphicsUnit.World);
 			height = font.GetHeight(e.Graphics);
-			layoutRectangle = new System.Drawing.RectangleF(num6, (num5 + num7) / 2f - height, num8, height);
+			layoutRectangle = new System.Drawing.RectangleF(bodyLeft, (bodyTop + bodyHeight) / 2f - height, bodyWidth, height);
 			stringFormat.Alignment = System.Drawing.StringAlignment.Center;
 			e.Graphics.DrawString("体 験 版", font, System.Drawing.Brushes.Gray, layoutRectangle, stringFormat);
 			font.Dispose();
@@ -385,7 +380,7 @@ namespace ElnoZo
 			stringFormat.Dispose();
 			printFontSet.Dispose();
 			// Stops after the last page whatever the odd/even setting is.
-			if (num26 == i)
+			if (nowPageNum == totalPageNum)
 			{
 				return false;
 			}
@@ -399,7 +394,7 @@ namespace ElnoZo
 			// entries without drawing them. Its amounts are still added to the totals so the next
 			// printed page carries the right balances. printPos stays a multiple of the row count,
 			// so its page number is still correct.
-			for (k = 0; k < num; k++)
+			for (k = 0; k < lineNum; k++)
 			{
 				if (PrintForm.PrintData.printPos >= PrintForm.PrintData.data.Count)
 				{
@@ -407,8 +402,8 @@ namespace ElnoZo
 				}
 				TabData tabData;
 				this.dataset.tab.getById(out s2, out s2, out tabData, PrintForm.PrintData.data[PrintForm.PrintData.printPos].idTab);
-				PrintForm.PrintData.totalDebtor += ((tabData.kind == 4) ? PrintForm.PrintData.data[PrintForm.PrintData.printPos].debtor : PrintForm.PrintData.data[PrintForm.PrintData.printPos].creditor);
-				PrintForm.PrintData.totalCreditor += ((tabData.kind == 4) ? PrintForm.PrintData.data[PrintForm.PrintData.printPos].creditor : PrintForm.PrintData.data[PrintForm.PrintData.printPos].debtor);
+				PrintForm.PrintData.totalDebtor += ((tabData.kind == (int)ElnoZoDatasetMgr.Tab.TabKind.TAB_KIND_ACCOUNTS_PAYABLE) ? PrintForm.PrintData.data[PrintForm.PrintData.printPos].debtor : PrintForm.PrintData.data[PrintForm.PrintData.printPos].creditor);
+				PrintForm.PrintData.totalCreditor += ((tabData.kind == (int)ElnoZoDatasetMgr.Tab.TabKind.TAB_KIND_ACCOUNTS_PAYABLE) ? PrintForm.PrintData.data[PrintForm.PrintData.printPos].creditor : PrintForm.PrintData.data[PrintForm.PrintData.printPos].debtor);
 				PrintForm.PrintData.printPos++;
 			}
 			if (PrintForm.PrintData.printPos < PrintForm.PrintData.data.Count)
@@ -467,7 +462,7 @@ namespace ElnoZo
 				}
 				string s = money.Substring(money.Length - i - 1, 1);
 				float height = font.GetHeight(e.Graphics);
-				System.Drawing.RectangleF layoutRectangle = new System.Drawing.RectangleF(xPos - (float)i * boxWidth, yPos, boxWidth, height);
+				System.Drawing.RectangleF layoutRectangle = new System.Drawing.RectangleF(xPos - i * boxWidth, yPos, boxWidth, height);
 				e.Graphics.DrawString(s, font, brush, layoutRectangle, stringFormat);
 			}
 			brush.Dispose();
