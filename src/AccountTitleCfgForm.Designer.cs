@@ -140,7 +140,7 @@ namespace ElnoZo
         private void DISP()
         {
             int area = 0;
-            string indexStr,currentState;
+            string errMsg,logMsg;
             AccountTitleData data;
             DataRow row;
             uint no;
@@ -153,7 +153,7 @@ namespace ElnoZo
             for (uint i = 0; i < accountTitleMgrRef.count; i++)
             {
                 row = DGV_DATA.Tables["AccountTitleCfg"].NewRow();
-                accountTitleMgrRef.getByOrder(out indexStr, out currentState, out data, state,i);
+                accountTitleMgrRef.getByOrder(out errMsg, out logMsg, out data, state,i);
                 no = i + 1;
 
                 //フラグ取得
@@ -270,24 +270,24 @@ namespace ElnoZo
         private void Btn_abstractEdit_Click(object sender, EventArgs e)
         {
             int select;
-            string resultStr,currentState;
+            string errMsg,logMsg;
             uint id;
             AccountTitleData data;
             if (DGV.CurrentRow == null) return;     // 一覧が空
-            uint departure1 = uint.Parse(this.DGV.CurrentRow.Index.ToString());
+            uint selectedRowIndex = uint.Parse(this.DGV.CurrentRow.Index.ToString());
 
             # region 情報を取得
             id = uint.Parse(DGV["科目データＩＤ", DGV.CurrentRow.Index].Value.ToString());
-            accountTitleMgrRef.getById(out resultStr, out currentState, out data, id);
+            accountTitleMgrRef.getById(out errMsg, out logMsg, out data, id);
             #endregion
 
             AccountTitleAbstractForm form = new AccountTitleAbstractForm(data,data.name);
             select = (int)form.ShowDialog(this);
             if(select==(int)DialogResult.OK){
-                accountTitleMgrRef.setMemoList(out resultStr, out currentState, id, form.AccountTitleMemoList);
+                accountTitleMgrRef.setMemoList(out errMsg, out logMsg, id, form.AccountTitleMemoList);
                 //テキスト編集時
                 DISP();
-                DGV.CurrentCell = DGV["No", (int)departure1];
+                DGV.CurrentCell = DGV["No", (int)selectedRowIndex];
             }
             form.Close();
             form.Dispose();
@@ -297,27 +297,27 @@ namespace ElnoZo
         {
             int select;
             uint id=0;
-            string resultStr,currentState;
+            string errMsg,logMsg;
             AccountTitleData data;
             data = new AccountTitleData();
-            uint departure2 = 0;
+            uint selectedRowIndex = 0;
 
             if (accountTitleMgrRef.count != 0)
             {
-                departure2 = uint.Parse(this.DGV.CurrentRow.Index.ToString());
+                selectedRowIndex = uint.Parse(this.DGV.CurrentRow.Index.ToString());
             }
 
             AccountTitleEditForm form = new AccountTitleEditForm(data, 0, state, accountTitleMgrRef, id);
             select = (int)form.ShowDialog(this);
             if (select == (int)DialogResult.OK)
             {
-                accountTitleMgrRef.add(out resultStr, out currentState, form.AccountTitleName, form.AccountTitleKeyWord, form.AccountTitleCASHChacked, form.AccountTitlePETTY_CASHChacked, form.AccountTitleCREDITChacked, form.AccountTitleCREDIT_SALESChacked, form.AccountTitlePAYABLEChacked, form.AccountTitleBalanceState);
+                accountTitleMgrRef.add(out errMsg, out logMsg, form.AccountTitleName, form.AccountTitleKeyWord, form.AccountTitleCASHChacked, form.AccountTitlePETTY_CASHChacked, form.AccountTitleCREDITChacked, form.AccountTitleCREDIT_SALESChacked, form.AccountTitlePAYABLEChacked, form.AccountTitleBalanceState);
 
                 DISP();
 
                 // 一覧を表示していない場合、選択せずにメソッドを抜ける
-                if (departure2 != 0)
-                    DGV.CurrentCell = DGV["No", (int)departure2];
+                if (selectedRowIndex != 0)
+                    DGV.CurrentCell = DGV["No", (int)selectedRowIndex];
             }
             form.Close();
             form.Dispose();
@@ -327,26 +327,26 @@ namespace ElnoZo
         {
             // -1:できる限り選択行の位置を保持
             int select;
-            string resultStr, currentState;
+            string errMsg, logMsg;
             uint id;
             AccountTitleData data;
 
             if (DGV.CurrentRow == null) return;     // 一覧が空
 
             # region 情報を取得
-            uint departure3 = uint.Parse(this.DGV.CurrentRow.Index.ToString());
+            uint selectedRowIndex = uint.Parse(this.DGV.CurrentRow.Index.ToString());
             id = uint.Parse(DGV.SelectedRows[0].Cells["科目データＩＤ"].Value.ToString());
-            accountTitleMgrRef.getById(out resultStr, out currentState, out data, id);
+            accountTitleMgrRef.getById(out errMsg, out logMsg, out data, id);
             #endregion
 
             AccountTitleEditForm form = new AccountTitleEditForm(data, 1, state, accountTitleMgrRef, id);
             select = (int)form.ShowDialog(this);
             if (select == (int)DialogResult.OK)
             {
-                accountTitleMgrRef.change(out resultStr, out currentState, id, form.AccountTitleName, form.AccountTitleKeyWord, form.AccountTitleCASHChacked, form.AccountTitlePETTY_CASHChacked, form.AccountTitleCREDITChacked, form.AccountTitleCREDIT_SALESChacked, form.AccountTitlePAYABLEChacked, form.AccountTitleBalanceState);
+                accountTitleMgrRef.change(out errMsg, out logMsg, id, form.AccountTitleName, form.AccountTitleKeyWord, form.AccountTitleCASHChacked, form.AccountTitlePETTY_CASHChacked, form.AccountTitleCREDITChacked, form.AccountTitleCREDIT_SALESChacked, form.AccountTitlePAYABLEChacked, form.AccountTitleBalanceState);
 
                 DISP();
-                DGV.CurrentCell = DGV["No", (int)departure3];
+                DGV.CurrentCell = DGV["No", (int)selectedRowIndex];
             }
             form.Close();
             form.Dispose();
@@ -387,14 +387,14 @@ namespace ElnoZo
             if ((int)result == (int)DialogResult.Cancel)
                 return;
 
-            string currentPathStr, resultStr;
+            string errMsg, logMsg;
             AccountTitleData data;
             TransactionData tData;
             uint id;
 
             # region IDを取得して、科目を検索
             id = uint.Parse((string)DGV["科目データＩＤ", DGV.CurrentRow.Index].Value);
-            accountTitleMgrRef.getById(out currentPathStr, out resultStr, out data, id);
+            accountTitleMgrRef.getById(out errMsg, out logMsg, out data, id);
             // 削除できない科目の場合は、ダイアログ表示して戻る
             if (data.intendTab)
             {
@@ -407,7 +407,7 @@ namespace ElnoZo
             // ループを回して使用しているかチェック
             for (uint j = 0; j < transactionDataMgr.count; j++)
             {
-                transactionDataMgr.getByOrder(out resultStr,out resultStr,out tData, j);
+                transactionDataMgr.getByOrder(out logMsg,out logMsg,out tData, j);
 
                 if (id == tData.idAccountTitle)
                 {
@@ -418,60 +418,60 @@ namespace ElnoZo
             # endregion
 
             // 削除
-            accountTitleMgrRef.delete(out currentPathStr, out resultStr, id);
+            accountTitleMgrRef.delete(out errMsg, out logMsg, id);
             DISP();
         }
 
         private void Btn_up_Click(object sender, EventArgs e)
         {
-            string currentPathStr, resultStr;
+            string errMsg, logMsg;
             uint id1 = 0, id2 = 0;
             // 移動する位置(-1)
-            uint departure4 = 0;
+            uint upperRowIndex = 0;
             if (DGV.CurrentRow == null) return;     // 一覧が空
 
-            departure4 = uint.Parse(this.DGV.CurrentRow.Index.ToString()) - 1;
+            upperRowIndex = uint.Parse(this.DGV.CurrentRow.Index.ToString()) - 1;
 
             if (this.DGV.CurrentRow.Index != 0)
             {
                 id1 = uint.Parse((string)DGV.SelectedRows[0].Cells["科目データＩＤ"].Value);
-                id2 = uint.Parse((string)DGV["科目データＩＤ", (int)departure4].Value);
-                accountTitleMgrRef.changeOrder(out currentPathStr, out resultStr, id2, id1, state);
+                id2 = uint.Parse((string)DGV["科目データＩＤ", (int)upperRowIndex].Value);
+                accountTitleMgrRef.changeOrder(out errMsg, out logMsg, id2, id1, state);
                 DISP();
-                DGV.CurrentCell = DGV["No", (int)departure4];
+                DGV.CurrentCell = DGV["No", (int)upperRowIndex];
             }
         }
 
         private void Btn_down_Click(object sender, EventArgs e)
         {
-            string currentPathStr, resultStr;
+            string errMsg, logMsg;
             uint id1 = 0, id2 = 0;
             // 移動する位置(+1)と現在の行に飛ぶ時に使う、変更前の行
-            uint departure5 = 0, destinationRow = 0;
+            uint lowerRowIndex = 0, currentRowIndex = 0;
             if (DGV.CurrentRow == null) return;     // 一覧が空
 
             int i = DGV.CurrentRow.Index;
-            destinationRow = uint.Parse(i.ToString());
-            departure5 = uint.Parse(this.DGV.CurrentRow.Index.ToString()) + 1;
+            currentRowIndex = uint.Parse(i.ToString());
+            lowerRowIndex = uint.Parse(this.DGV.CurrentRow.Index.ToString()) + 1;
             // 現在の行が最終行でなかったら
-            if (destinationRow != accountTitleMgrRef.count - 1)
+            if (currentRowIndex != accountTitleMgrRef.count - 1)
             {
                 id1 = uint.Parse((string)DGV.SelectedRows[0].Cells["科目データＩＤ"].Value);
-                id2 = uint.Parse((string)DGV["科目データＩＤ", (int)departure5].Value);
-                accountTitleMgrRef.changeOrder(out currentPathStr, out resultStr, id2, id1, state);
+                id2 = uint.Parse((string)DGV["科目データＩＤ", (int)lowerRowIndex].Value);
+                accountTitleMgrRef.changeOrder(out errMsg, out logMsg, id2, id1, state);
                 DISP();
-                DGV.CurrentCell = DGV["No", (int)departure5];
+                DGV.CurrentCell = DGV["No", (int)lowerRowIndex];
             }
         }
 
         private void Btn_use_Click(object sender, EventArgs e)
         {
-            string currentPathStr, prevName;
+            string errMsg, logMsg;
             AccountTitleData d;
             uint id;
-            string str1, str2;
-            int i;
-            bool f1, f2, f3, f4, f5;
+            string name, keyword;
+            int dispBPArea;
+            bool useCash, usePettyCash, useCredit, useCreditSales, usePayable;
 
             // 選択している行を記憶
             if (DGV.CurrentRow == null) return;     // 一覧が空
@@ -479,58 +479,58 @@ namespace ElnoZo
 
             // 科目データIDで検索
             id = uint.Parse((string)DGV.SelectedRows[0].Cells["科目データＩＤ"].Value);
-            accountTitleMgrRef.getById(out currentPathStr, out prevName, out d, id);
+            accountTitleMgrRef.getById(out errMsg, out logMsg, out d, id);
 
             // 変更前の格納
-            str1 = d.name;
-            str2 = d.keyword;
-            f1 = d.CfgCash.use;
-            f2 = d.CfgPettyCash.use;
-            f3 = d.CfgCredit.use;
-            f4 = d.CfgCreditSales.use;
-            f5 = d.CfgPayable.use;
+            name = d.name;
+            keyword = d.keyword;
+            useCash = d.CfgCash.use;
+            usePettyCash = d.CfgPettyCash.use;
+            useCredit = d.CfgCredit.use;
+            useCreditSales = d.CfgCreditSales.use;
+            usePayable = d.CfgPayable.use;
 
             // 選択されている列で、どちら側に表示するかを判断する
             if ((string)DGV.SelectedRows[0].Cells["貸方"].Value == "")
                 // 左
-                i = (state != 4) ? 0 : 1;
+                dispBPArea = (state != 4) ? 0 : 1;
             else if ((string)DGV.SelectedRows[0].Cells["借方"].Value == "")
                 // 右
-                i = (state != 4) ? 1 : 0;
+                dispBPArea = (state != 4) ? 1 : 0;
             else
                 // 両方
-                i = 2;
+                dispBPArea = 2;
 
             // フラグをきりかえる
             switch (state)
             {
                 // 状態：現金
                 case 0:
-                    f1 = (d.CfgCash.use) ? false : true;
+                    useCash = (d.CfgCash.use) ? false : true;
                     break;
 
                 // 状態：小口現金
                 case 1:
-                    f2 = (d.CfgPettyCash.use) ? false : true;
+                    usePettyCash = (d.CfgPettyCash.use) ? false : true;
                     break;
 
                 // 状態：預金
                 case 2:
-                    f3 = (d.CfgCredit.use) ? false : true;
+                    useCredit = (d.CfgCredit.use) ? false : true;
                     break;
 
                 // 状態：売掛金
                 case 3:
-                    f4 = (d.CfgCreditSales.use) ? false : true;
+                    useCreditSales = (d.CfgCreditSales.use) ? false : true;
                     break;
 
                 // 状態：買掛金
                 case 4:
-                    f5 = (d.CfgPayable.use) ? false : true;
+                    usePayable = (d.CfgPayable.use) ? false : true;
                     break;
 
             }
-            accountTitleMgrRef.change(out currentPathStr, out prevName, id, str1, str2, f1, f2, f3, f4, f5, i);
+            accountTitleMgrRef.change(out errMsg, out logMsg, id, name, keyword, useCash, usePettyCash, useCredit, useCreditSales, usePayable, dispBPArea);
 
             DISP();
             DGV.CurrentCell = DGV["No", (int)selectedRowIndex];

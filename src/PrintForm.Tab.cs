@@ -119,9 +119,9 @@ namespace ElnoZo
             AccountTitleData accountTitle;
             TaxingDistrictData taxingDistrict;
 
-            string table;
-            string id;
-            dataset.companyData.get(out table, out id, out companyData);
+            string errMsg;
+            string logMsg;
+            dataset.companyData.get(out errMsg, out logMsg, out companyData);
 
             // フォントセット
             PrintFontSet fonts = new PrintFontSet(cmBox_FontSize.SelectedIndex);
@@ -326,7 +326,7 @@ namespace ElnoZo
                 }
 
                 // 相手科目 を入力
-                dataset.accountTitle.getById(out table, out id, out accountTitle, PrintData.data[PrintData.printPos].idAccountTitle); // 会計項目名をDBから取り出し
+                dataset.accountTitle.getById(out errMsg, out logMsg, out accountTitle, PrintData.data[PrintData.printPos].idAccountTitle); // 会計項目名をDBから取り出し
                 strPrint = accountTitle.name;
                 // Font.Size is used here instead of GetHeight, so the rectangle height is in the
                 // font's size units rather than the line spacing.
@@ -339,7 +339,7 @@ namespace ElnoZo
                 strPrint = PrintData.data[PrintData.printPos].memo;
                 if (PrintData.data[PrintData.printPos].companionTab == true)
                 {
-                    dataset.tab.getById(out table, out id, out tab, PrintData.data[PrintData.printPos].idCompanionTab);
+                    dataset.tab.getById(out errMsg, out logMsg, out tab, PrintData.data[PrintData.printPos].idCompanionTab);
                     // When an entry refers to a companion ledger, that ledger's name is appended
                     // in 《》 after the memo.
                     strPrint += "《" + tab.name + "》";
@@ -350,7 +350,7 @@ namespace ElnoZo
                 sf.Alignment = StringAlignment.Near;
                 e.Graphics.DrawString(strPrint, fonts.memo, Brushes.Black, rect, sf);
 
-                dataset.taxingDistrict.getById(out table, out id, out taxingDistrict, PrintData.data[PrintData.printPos].idTaxingDistrict); // 消費税名をDBから取り出し
+                dataset.taxingDistrict.getById(out errMsg, out logMsg, out taxingDistrict, PrintData.data[PrintData.printPos].idTaxingDistrict); // 消費税名をDBから取り出し
                 strPrint = taxingDistrict.name;
                 // Rate and rounding text are added only for a non-zero rate. An unmatched rounding
                 // value adds nothing after the percentage.

@@ -20,8 +20,8 @@ namespace ElnoZo
         {
             int date_start;
             int date_end;
-            string errMessage;
-            string columnNum;
+            string errMsg;
+            string logMsg;
             int linenum = 0;
 
             //印刷用紙を設定する
@@ -35,8 +35,8 @@ namespace ElnoZo
                     date_end = this.getSelectDate(cmBox_EndMonth.SelectedIndex - 1, 31);
 
                     //印刷データを取得する
-                    dataset.getSearchData(out errMessage,
-                                          out columnNum,
+                    dataset.getSearchData(out errMsg,
+                                          out logMsg,
                                           out PrintData.data,
                                           false,
                                           this.tabList[cmBox_TabName.SelectedIndex].id,
@@ -124,8 +124,8 @@ namespace ElnoZo
                     date_end = this.getSelectDate(cmBox_EndMonth.SelectedIndex - 1, 31);
 
                     //印刷データを取得する
-                    dataset.getSearchData(out errMessage,
-                                          out columnNum,
+                    dataset.getSearchData(out errMsg,
+                                          out logMsg,
                                           out PrintData.data,
                                           true,
                                           0,
@@ -189,7 +189,7 @@ namespace ElnoZo
                         {
                             TabData findData;
 
-                            dataset.tab.getById(out errMessage, out columnNum, out findData, PrintData.data[iRow].idTab);
+                            dataset.tab.getById(out errMsg, out logMsg, out findData, PrintData.data[iRow].idTab);
 
                             //合計金額
                             PrintData.totalDebtor += findData.kind == 4 ? PrintData.data[iRow].debtor : PrintData.data[iRow].creditor;
@@ -215,7 +215,7 @@ namespace ElnoZo
                     List<TransactionData> searchAccountData = new List<TransactionData>();
 
                     // searchAccountData を取得
-                    dataset.getSearchData(out errMessage, out columnNum, out searchAccountData,
+                    dataset.getSearchData(out errMsg, out logMsg, out searchAccountData,
                                           true, 0, true, 0,
                                           false, "",
                                           false, "",
@@ -232,8 +232,8 @@ namespace ElnoZo
                         {
                             PrintForm.YearAccountTitleRow row = new PrintForm.YearAccountTitleRow();
 
-                            dataset.accountTitle.getByOrder(out errMessage,
-                                                        out columnNum,
+                            dataset.accountTitle.getByOrder(out errMsg,
+                                                        out logMsg,
                                                         out row.accountTitle,
                                                         0,
                                                         iCounter);
@@ -250,7 +250,7 @@ namespace ElnoZo
                                         TabData findTab;
 
                                         // searchAccountData の idTab からタブを取得
-                                        dataset.tab.getById(out errMessage, out columnNum, out findTab, searchAccountData[i].idTab);
+                                        dataset.tab.getById(out errMsg, out logMsg, out findTab, searchAccountData[i].idTab);
 
                                         //該当タブの kind == 4 ならば debtor を採用、それ以外ならば creditor を採用
                                         decimal thisCounter = findTab.kind == 4 ? searchAccountData[i].debtor : searchAccountData[i].creditor;
@@ -264,7 +264,7 @@ namespace ElnoZo
 
                                             // 税区分を取得する
                                             TaxingDistrictData findTax;
-                                            dataset.taxingDistrict.getById(out errMessage, out columnNum, out findTax, searchAccountData[i].idTaxingDistrict);
+                                            dataset.taxingDistrict.getById(out errMsg, out logMsg, out findTax, searchAccountData[i].idTaxingDistrict);
 
                                             // 対象金額と税区分から税額を取得
                                             row.totalMonthTax[intMonth] += this.calculationTax(thisCounter, findTax);
@@ -290,7 +290,7 @@ namespace ElnoZo
                         for (uint iCounter = 0; iCounter < dataset.accountTitle.count; iCounter++)
                         {
                             PrintForm.YearAccountTitleRow row = new PrintForm.YearAccountTitleRow();
-                            dataset.accountTitle.getByOrder(out errMessage, out columnNum, out row.accountTitle, 0, iCounter);
+                            dataset.accountTitle.getByOrder(out errMsg, out logMsg, out row.accountTitle, 0, iCounter);
 
                             // 科目仕訳タブの場合は印刷対象から除外
                             if (row.accountTitle.intendTab != true)
@@ -305,7 +305,7 @@ namespace ElnoZo
 
 
                                         // searchAccountData の idTab からタブを取得
-                                        dataset.tab.getById(out errMessage, out columnNum, out findTab, searchAccountData[i].idTab);
+                                        dataset.tab.getById(out errMsg, out logMsg, out findTab, searchAccountData[i].idTab);
 
                                         //該当タブの kind == 4 ならば creditor を採用、それ以外ならば debtor を採用
                                         decimal thisCounter = findTab.kind == 4 ? searchAccountData[i].creditor : searchAccountData[i].debtor;
@@ -319,7 +319,7 @@ namespace ElnoZo
 
                                             // 税区分を取得する
                                             TaxingDistrictData findTax;
-                                            dataset.taxingDistrict.getById(out errMessage, out columnNum, out findTax, searchAccountData[i].idTaxingDistrict);
+                                            dataset.taxingDistrict.getById(out errMsg, out logMsg, out findTax, searchAccountData[i].idTaxingDistrict);
 
                                             // 対象金額と税区分から税額を取得
                                             row.totalMonthTax[intMonth] += this.calculationTax(thisCounter, findTax);
@@ -367,14 +367,14 @@ namespace ElnoZo
                     {
                         TabData tmpTabData;
 
-                        dataset.tab.getByOrder(out errMessage, out columnNum, out tmpTabData, iCounter);
+                        dataset.tab.getByOrder(out errMsg, out logMsg, out tmpTabData, iCounter);
                         if (tmpTabData.kind == 3 || tmpTabData.kind == 4)
                         {
                             //締日未定義の場合、印刷を飛ばす
                             if (tmpTabData.cutoffDate != 0)
                             {
                                 CompanyData tmp;
-                                dataset.companyData.get(out errMessage, out columnNum, out tmp);
+                                dataset.companyData.get(out errMsg, out logMsg, out tmp);
 
                                 DebtCreditRow row = new DebtCreditRow();
 
@@ -413,8 +413,8 @@ namespace ElnoZo
                                 // 対象タブの取引データを取得
                                 List<TransactionData> data = new List<TransactionData>();
 
-                                dataset.getSearchData(out errMessage,
-                                                        out columnNum,
+                                dataset.getSearchData(out errMsg,
+                                                        out logMsg,
                                                         out data,
                                                         false,
                                                         tmpTabData.id,
@@ -536,7 +536,7 @@ namespace ElnoZo
                         {
                             TabData findData;
 
-                            dataset.tab.getById(out errMessage, out columnNum, out findData, PrintData.data[iCounter].idTab);
+                            dataset.tab.getById(out errMsg, out logMsg, out findData, PrintData.data[iCounter].idTab);
 
                             //合計金額
                             PrintData.totalDebtor += findData.kind == 4 ? PrintData.data[iCounter].debtor : PrintData.data[iCounter].creditor;
@@ -572,10 +572,10 @@ namespace ElnoZo
         {
             CompanyData tmp;
 
-            string errMessage;
-            string columnNum;
+            string errMsg;
+            string logMsg;
 
-            dataset.companyData.get(out errMessage, out columnNum, out tmp);
+            dataset.companyData.get(out errMsg, out logMsg, out tmp);
 
             // Characters 4 and 5 are the month only while the date has exactly eight digits
             // (yyyymmdd).
@@ -871,10 +871,10 @@ namespace ElnoZo
 
             CompanyData tmp;
 
-            string errMessage;
-            string columnNum;
+            string errMsg;
+            string logMsg;
 
-            dataset.companyData.get(out errMessage, out columnNum, out tmp);
+            dataset.companyData.get(out errMsg, out logMsg, out tmp);
 
             // The day is added as given without checking the month length, so day 31 yields values
             // like yyyy0431. These values are only compared as integers against transaction dates,

@@ -119,8 +119,8 @@ namespace ElnoZo
 
             for (uint i = 0; i < tabMgrRef.count; i++)
             {
-                string id;
-                string order;
+                string errMsg;
+                string logMsg;
                 TabData tabDataTmp;
 
 				string tmpPayMonth			= "";
@@ -133,7 +133,7 @@ namespace ElnoZo
 
 				System.Data.DataRow dr = DGV_DATA.Tables["TabsAdm"].NewRow();
 
-                tabMgrRef.getByOrder(out id, out order, out tabDataTmp, i );
+                tabMgrRef.getByOrder(out errMsg, out logMsg, out tabDataTmp, i );
 				
 				// Only books of this dialog's kind become rows, so a row index is not the
 				// manager's order index.
@@ -198,15 +198,15 @@ namespace ElnoZo
 		private void Tab_Btn_add_Click(object sender, EventArgs e)
 		{
 				int DialogResult;
-				string id;
-				string order;
+				string errMsg;
+				string logMsg;
 
 				TabEditForm tabForm = new TabEditForm( state, tabMgrRef );
 				DialogResult = (int)tabForm.ShowDialog( this );
 
 				// 1 is DialogResult.OK.
 				if( DialogResult==1 ){
-					tabMgrRef.add( out id, out order, state, tabForm.TabName, tabForm.TabinitialBalance, tabForm.Tabmemo, tabForm.TabCutoffdate, tabForm.TabPayMonth, tabForm.TabPayDay);
+					tabMgrRef.add( out errMsg, out logMsg, state, tabForm.TabName, tabForm.TabinitialBalance, tabForm.Tabmemo, tabForm.TabCutoffdate, tabForm.TabPayMonth, tabForm.TabPayDay);
 
 					DISP();
 					tabForm.Close();
@@ -226,17 +226,17 @@ namespace ElnoZo
 
 				id = uint.Parse( (string)( DGV.SelectedRows[0].Cells["帳簿データＩＤ"].Value) );
 
-				string order;
-				string tmpId;
+				string errMsg;
+				string logMsg;
 				
-				tabMgrRef.getById( out order, out tmpId, out tabDataTmp, id );
+				tabMgrRef.getById( out errMsg, out logMsg, out tabDataTmp, id );
 
 				TabEditForm tabForm = new TabEditForm( tabDataTmp, 1, state, tabMgrRef );
 
 				DialogResult = (int)tabForm.ShowDialog( this );
 
 				if( DialogResult == 1 ){
-					tabMgrRef.change( out order, out tmpId, id, tabForm.TabName, tabForm.TabinitialBalance, tabForm.Tabmemo, tabForm.TabCutoffdate, tabForm.TabPayMonth, tabForm.TabPayDay);
+					tabMgrRef.change( out errMsg, out logMsg, id, tabForm.TabName, tabForm.TabinitialBalance, tabForm.Tabmemo, tabForm.TabCutoffdate, tabForm.TabPayMonth, tabForm.TabPayDay);
 
 					DISP();
 					// DISP rebuilds every row, so the selection is restored by its old row index.
@@ -272,23 +272,23 @@ namespace ElnoZo
 				
 				id = uint.Parse( (string)DGV["帳簿データＩＤ",DGV.CurrentRow.Index].Value );
 
-				string order;
-				string tmpId;
+				string errMsg;
+				string logMsg;
 				
 				// The book is removed first, then every transaction whose idTab points to it.
-				tabMgrRef.delete( out order, out tmpId, id );
+				tabMgrRef.delete( out errMsg, out logMsg, id );
 
 				TransactionData transactionDataTmp = new TransactionData();
 
 				for( uint i = 0; i<transactionDataMgrRef.count; i++ ){
 
-					transactionDataMgrRef.getByOrder( out order, out tmpId, out transactionDataTmp, i );
+					transactionDataMgrRef.getByOrder( out errMsg, out logMsg, out transactionDataTmp, i );
 
 					if( transactionDataTmp.idTab == id ){
 
 						idTmp = transactionDataTmp.id;
 					
-						transactionDataMgrRef.delete( out order, out tmpId, idTmp );
+						transactionDataMgrRef.delete( out errMsg, out logMsg, idTmp );
 						// Re-read the same order index, because the loop assumes delete shifts the
 						// following transactions down one place. At i = 0 the uint wraps to
 						// uint.MaxValue and the loop's i++ brings it back to 0.
@@ -318,12 +318,12 @@ namespace ElnoZo
 					idCurrent				= uint.Parse((string)(DGV.SelectedRows[0].Cells["帳簿データＩＤ"].Value));
 					idNext					= uint.Parse( (string)DGV["帳簿データＩＤ",(int)idBefore].Value );
 
-					string order;
-					string id;
+					string errMsg;
+					string logMsg;
 
 					// Swaps with the book in the row above, which may not be its neighbour in the
 					// manager's full order.
-					tabMgrRef.changeOrder( out order, out id, idCurrent, idNext );
+					tabMgrRef.changeOrder( out errMsg, out logMsg, idCurrent, idNext );
 
 					DISP();
 					DGV.CurrentCell = DGV["名称",(int)idBefore];
@@ -350,10 +350,10 @@ namespace ElnoZo
 					idBefore				= uint.Parse((string)(DGV.SelectedRows[0].Cells["帳簿データＩＤ"].Value));
 					idLast					= uint.Parse( (string)DGV["帳簿データＩＤ",(int)idNext].Value );
 
-					string order;
-					string id;
+					string errMsg;
+					string logMsg;
 
-					tabMgrRef.changeOrder( out order, out id, idBefore, idLast );
+					tabMgrRef.changeOrder( out errMsg, out logMsg, idBefore, idLast );
 
 					DISP();
 					DGV.CurrentCell = DGV["名称",(int)idNext];

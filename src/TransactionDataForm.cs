@@ -64,10 +64,10 @@ namespace ElnoZo
                 this.Text = "取引データ変更";
                 btn_input.Visible = false;
                 btn_change.Visible = true;
-                String idStr;
-                String orderStr;
-                // Only the record is used. The id and order strings are discarded.
-                transactionDataMgr.getById(out idStr, out orderStr, out changeTransaction, idChangeData, editTabId);
+                String errMsg;
+                String logMsg;
+                // Only the record is used. The messages are discarded.
+                transactionDataMgr.getById(out errMsg, out logMsg, out changeTransaction, idChangeData, editTabId);
             }
 
             switch (inputTabKind) //入金・出金などの名称の部分
@@ -95,11 +95,11 @@ namespace ElnoZo
             }
 
             {
-                String idStr;
-                String orderStr;
+                String errMsg;
+                String logMsg;
             // companyData must be loaded before the date defaults, the free item setup and the
             // date checks that use year and month.
-            companyDataMgr.get(out idStr, out orderStr, out companyData);
+            companyDataMgr.get(out errMsg, out logMsg, out companyData);
         }
 
         DateTime dt = DateTime.Today;
@@ -152,9 +152,9 @@ namespace ElnoZo
             {
                 AccountTitleData accountTitle;
                 {
-                    String idStr;
-                    String orderStr;
-                    accountTitleMgr.getByOrder(out idStr, out orderStr, out accountTitle, inputTabKind, aId);
+                    String errMsg;
+                    String logMsg;
+                    accountTitleMgr.getByOrder(out errMsg, out logMsg, out accountTitle, inputTabKind, aId);
                 }
                 // 該当の科目IDを取得
                 AccountTitleCfgData accountTitleCfgData = new AccountTitleCfgData();
@@ -196,9 +196,9 @@ namespace ElnoZo
             {
                 TaxingDistrictData taxZei;
                 {
-                    String idStr;
-                    String orderStr;
-                    taxingDistrictMgr.getByOrder(out idStr, out orderStr, out taxZei, tId);
+                    String errMsg;
+                    String logMsg;
+                    taxingDistrictMgr.getByOrder(out errMsg, out logMsg, out taxZei, tId);
                 }
                 // Every tax category is offered, regardless of ledger kind.
                 taxingDistrictList.Add(taxZei); //帳簿の項目にすべての課税区分を足す 科目使える使えないの判定がいらないから
@@ -344,14 +344,14 @@ namespace ElnoZo
             {
                 lbl_compationTab.Visible = true;
                 cmBox_compationTab.Visible = true;
-                String idStr;
-                String orderStr;
+                String errMsg;
+                String logMsg;
 
                 //帳簿が2個以上ないと、相手帳簿のリストには何も入ってこない
                 for (uint cId = 0; cId < tabMgr.count; cId++)
                 {
                     TabData _tab;
-                    tabMgr.getByOrder(out idStr, out orderStr, out _tab, cId);
+                    tabMgr.getByOrder(out errMsg, out logMsg, out _tab, cId);
                     // Only other ledgers whose kind matches the title's tabKind can be
                     // counterparts.
                     if (_tab.id != inputTabId && accountTitleList[cmBox_AccountTitle.SelectedIndex].tabKind == _tab.kind) //現在の帳簿以外の帳簿のIDをリストに入れる
@@ -384,8 +384,8 @@ namespace ElnoZo
         // 入力ボタンクリック
         void Btn_input_Click(object sender, EventArgs e)
         {
-            String id;
-            String order;
+            String errMsg;
+            String logMsg;
 
             // 入力チェック
             if (!inputCheck())
@@ -406,7 +406,7 @@ namespace ElnoZo
                     AccountTitleData accountTitle;
                     // The counterpart title is the first transfer title whose tabKind equals this
                     // ledger's kind. If none matches, idAccountTitle stays 0.
-                    accountTitleMgr.getByOrder(out id, out order, out accountTitle, 0, i);
+                    accountTitleMgr.getByOrder(out errMsg, out logMsg, out accountTitle, 0, i);
                     if (accountTitle.intendTab && accountTitle.tabKind == inputTabKind)
                     {
                         idAccountTitle = accountTitle.id;
@@ -430,7 +430,7 @@ namespace ElnoZo
                 // The amounts may hold commas added on Leave. decimal.Parse accepts thousands
                 // separators by default. The registration date is today as yyyymmdd, e.g. 2021/6/1
                 // becomes 20210601.
-                transactionDataMgr.add(out id, out order, date, cmBox_memo.Text, texBox_freeMemo.Text, inputTabId, accountTitleList[cmBox_AccountTitle.SelectedIndex].id, taxingDistrictList[cmBox_taxingDistrict.SelectedIndex].id,
+                transactionDataMgr.add(out errMsg, out logMsg, date, cmBox_memo.Text, texBox_freeMemo.Text, inputTabId, accountTitleList[cmBox_AccountTitle.SelectedIndex].id, taxingDistrictList[cmBox_taxingDistrict.SelectedIndex].id,
                     decimal.Parse(texBox_debtor.Text), decimal.Parse(texBox_creditor.Text), dt.Year * 10000 + dt.Month * 100 + dt.Day, cmBox_compationTab.Visible, idAccountTitle, idTab, inputTabKind, tabKind);
 
                 ((MainForm)Owner).DISP(); //メインフォームに戻ってテーブルを再表示
@@ -446,7 +446,7 @@ namespace ElnoZo
             }
             else if (sender.Equals(btn_change))
             {
-                transactionDataMgr.change(out id, out order, changeTransaction.id, date, cmBox_memo.Text, texBox_freeMemo.Text, inputTabId, accountTitleList[cmBox_AccountTitle.SelectedIndex].id,
+                transactionDataMgr.change(out errMsg, out logMsg, changeTransaction.id, date, cmBox_memo.Text, texBox_freeMemo.Text, inputTabId, accountTitleList[cmBox_AccountTitle.SelectedIndex].id,
                 taxingDistrictList[cmBox_taxingDistrict.SelectedIndex].id, decimal.Parse(texBox_debtor.Text), decimal.Parse(texBox_creditor.Text), dt.Year * 10000 + dt.Month * 100 + dt.Day, cmBox_compationTab.Visible,
                 idAccountTitle, idTab, inputTabKind, tabKind);
 
@@ -521,14 +521,14 @@ namespace ElnoZo
             String date;
             uint tId;
             int idCnt = 0;
-            String id;
-            String order;
+            String errMsg;
+            String logMsg;
             TransactionData _transactionData;
             // Counts every stored entry whose ledger is this one. Ten or more rejects the action,
             // whichever button was pressed.
             for (tId = 0; tId < transactionDataMgr.count; tId++)
             {
-                transactionDataMgr.getByOrder(out id, out order, out _transactionData, tId);
+                transactionDataMgr.getByOrder(out errMsg, out logMsg, out _transactionData, tId);
                 if(_transactionData.idTab == inputTabId)
                 {
                     idCnt++;
