@@ -72,8 +72,8 @@ namespace ElnoZo
 			TabData           wktabData;
 			AccountTitleData  acTitleData;
 			
-			string uid, pwd;
-			dataset.companyData.get( out uid, out pwd, out companyData );
+			string errMsg, logMsg;
+			dataset.companyData.get( out errMsg, out logMsg, out companyData );
             var pagePos = PrintData.data.Count;
             // Ceiling division: 28 entries give 28/27 = 1 plus 1 for the remainder, so 2 pages; an
             // empty list gives 0 pages.
@@ -146,7 +146,7 @@ namespace ElnoZo
 					e.Graphics.DrawString( str, font.date, brush, r, format);
 				}
 				//accountTitle
-				dataset.accountTitle.getById( out uid, out pwd, out acTitleData, PrintData.data[ PrintData.printPos ].idAccountTitle );
+				dataset.accountTitle.getById( out errMsg, out logMsg, out acTitleData, PrintData.data[ PrintData.printPos ].idAccountTitle );
 				str = acTitleData.name;
 				// Uses the font size rather than GetHeight, unlike the other columns.
 				lineHeight = font.accountTitle.Size;
@@ -159,7 +159,7 @@ namespace ElnoZo
 				if( PrintData.data[ PrintData.printPos ].companionTab )
 				{
 					dataset.tab.getById(
-						out uid, out pwd, out wktabData, PrintData.data[ PrintData.printPos ].idCompanionTab );
+						out errMsg, out logMsg, out wktabData, PrintData.data[ PrintData.printPos ].idCompanionTab );
 					str += "《" + wktabData.name + "》";
 				}
 				lineHeight = font.memo.GetHeight( e.Graphics );
@@ -321,8 +321,8 @@ namespace ElnoZo
 			CompanyData       companyData;
 			TabData           wktabData;
 			
-			string uid, pwd;
-			dataset.companyData.get( out uid, out pwd, out companyData );
+			string errMsg, logMsg;
+			dataset.companyData.get( out errMsg, out logMsg, out companyData );
             var pagePos = PrintData.data.Count;
             // Ceiling division as in the cash layout: 54 entries give exactly 2 pages.
             int totalPage = (pagePos / ROWNUM) + ((pagePos % ROWNUM == 0) ? 0 : 1);
@@ -390,7 +390,7 @@ namespace ElnoZo
 				if( PrintData.data[ PrintData.printPos ].companionTab )
 				{
 					dataset.tab.getById(
-						out uid, out pwd, out wktabData, PrintData.data[ PrintData.printPos ].idCompanionTab );
+						out errMsg, out logMsg, out wktabData, PrintData.data[ PrintData.printPos ].idCompanionTab );
 					str += "《" + wktabData.name + "》";
 				}
 				lineHeight = font.memo.GetHeight( e.Graphics );

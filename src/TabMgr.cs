@@ -263,8 +263,7 @@ namespace ElnoZo
 		{
 			for (int i = 0; i < (int)this.count; i++)
 			{
-				bool flag = this.listData[i].id == id;
-				if (flag)
+				if (this.listData[i].id == id)
 				{
 					ret_id = i;
 					return 0;
